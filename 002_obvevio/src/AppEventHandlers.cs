@@ -1,0 +1,50 @@
+namespace obvevio
+{
+  using Gupta.TD.Runtime;
+  using Gupta.TD.Runtime.Database;
+  using Gupta.TD.Runtime.Mail;
+  using Gupta.TD.Runtime.SalSystem;
+  using Gupta.TD.Runtime.Sdd;
+  using Gupta.TD.Runtime.Security;
+  using Gupta.TD.Runtime.Web;
+  using Gupta.TD.Runtime.Wpf.Mail;
+  using Gupta.TD.Runtime.Wpf.Reporting;
+  using Gupta.TD.Runtime.Wpf.Windows;
+  using Gupta.TD.Runtime.Wpf.Windows.Controls;
+  using Gupta.TD.Runtime.Wpf.Windows.MessageBox.Dialogs;
+  using Gupta.TD.Runtime.WPF.WXP;
+  using Gupta.TD.Runtime.Wpf.XmlUI;
+  using Gupta.TD.Runtime.Windows;
+  using Gupta.TD.Runtime.WPScripting;
+  using Gupta.TD.Runtime.Xml;
+  using System.Windows;
+  using System.Windows.Controls;
+
+  public class AppEventHandlers
+  {
+    /// <summary>
+    /// An empty body adds no handling of its own, so database errors go through the runtime's
+    /// default path.
+    /// </summary>
+    public static void SqlError(SqlErrorMsgEventArgs WindowsMsgArgs)
+    {
+    }
+
+    /// <summary>
+    /// Both message parameters are written to the log as whole numbers with no decimals. The
+    /// session itself is left alone.
+    /// </summary>
+    public static void SessionError(SqlErrorMsgEventArgs WindowsMsgArgs)
+    {
+      /* let's see what we get when we have the session error ...*/
+      b.ccLogger.SaveToLogWS(" -->SAM_SessionError  -  wParam:" + SalNumber.ToStrX(SalMsgUtils.ToDecimal(WindowsMsgArgs.wParam), 0) + "   -  lParam:" + SalNumber.ToStrX(SalMsgUtils.ToDecimal(WindowsMsgArgs.lParam), 0));
+    }
+    
+    public static void NetException(WindowsMsgEventArgs WindowsMsgArgs)
+    {
+      // Marking the message as processed tells the runtime the exception has been dealt with, so
+      // execution continues instead of stopping.
+      WindowsMsgArgs.Processed = true;
+    }
+  }
+}

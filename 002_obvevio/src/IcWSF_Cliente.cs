@@ -1,0 +1,27 @@
+#pragma warning disable 108 // new keyword hiding
+#pragma warning disable 114 // new keyword hiding
+namespace obvevio
+{
+	#region Interface : IcWSF_Cliente 
+	/// <summary>
+	/// Contract for reading customers. The base web-service object is passed by ref into each call.
+	/// </summary>
+	public interface IcWSF_Cliente : Gupta.TD.Runtime.SalSystem.IVarLookupFunClass
+	{
+
+		#region Methods : IcWSF_Cliente
+
+		Gupta.TD.Runtime.SalSystem.SalDecimal Busqueda(ref cBaseApiWS App, string psCodigoEmp);
+		/// <summary>
+		/// Reads one record by company code and account code.
+		/// </summary>
+		Gupta.TD.Runtime.SalSystem.SalDecimal Leer(ref cBaseApiWS App, string psCodigoEmp , string psCodigoCuenta);
+		Gupta.TD.Runtime.SalSystem.SalDecimal _RellenarDat();
+
+		#endregion
+
+	}
+	#endregion 
+}
+#pragma warning restore 108
+#pragma warning restore 114

@@ -1,0 +1,18 @@
+using Gupta.TD.Runtime.Wpf.Mail;
+using Gupta.TD.Runtime.SalSystem;
+using System.Windows;
+using DynCrystalNet;
+using System.Security.Cryptography;
+using Gupta.TD.Runtime.Wpf.Windows;
+
+namespace obvevio {
+    // ________________________________________________________ INTERFAZ ________________________________________________________
+    public interface Ic_SystemInfo : IVarLookupFunClass {
+        /// <summary>
+        /// The Windows version is returned as a SalDecimal, not a string, so callers compare it as
+        /// a number.
+        /// </summary>
+        SalDecimal GetWindowsVersion();
+    }
+
+}
