@@ -1,10 +1,7 @@
 using System.Runtime.InteropServices;       // for interop declarations
 using Gupta.TD.Runtime.Automation;
 using Gupta.TD.Runtime.SalSystem;
-using Gupta.TD.Runtime.Wpf.Windows;
-using Gupta.TD.Runtime.Shared;
 using Gupta.TD.Runtime.Database;
-using Gupta.TD.Runtime.Wpf.Mail;
 
 namespace obvevio
 {

@@ -2,23 +2,8 @@ namespace obvevio
 {
   using Gupta.TD.Runtime;
   using Gupta.TD.Runtime.Database;
-  using Gupta.TD.Runtime.Mail;
   using Gupta.TD.Runtime.SalSystem;
-  using Gupta.TD.Runtime.Sdd;
-  using Gupta.TD.Runtime.Security;
-  using Gupta.TD.Runtime.Web;
-  using Gupta.TD.Runtime.Wpf.Mail;
-  using Gupta.TD.Runtime.Wpf.Reporting;
-  using Gupta.TD.Runtime.Wpf.Windows;
-  using Gupta.TD.Runtime.Wpf.Windows.Controls;
-  using Gupta.TD.Runtime.Wpf.Windows.MessageBox.Dialogs;
-  using Gupta.TD.Runtime.WPF.WXP;
-  using Gupta.TD.Runtime.Wpf.XmlUI;
-  using Gupta.TD.Runtime.Windows;
-  using Gupta.TD.Runtime.WPScripting;
-  using Gupta.TD.Runtime.Xml;
   using System.Windows;
-  using System.Windows.Controls;
 
   public class AppEventHandlers
   {

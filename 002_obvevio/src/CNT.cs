@@ -8,25 +8,8 @@ namespace obvevio
 	using System.Text.RegularExpressions;
 	using Gupta.TD.Runtime;
 	using Gupta.TD.Runtime.Flat;
-	using Gupta.TD.Runtime.Sql;
 	using Gupta.TD.Runtime.SalSystem;
-	using Gupta.TD.Runtime.DataAccess.Interfaces;
-	using Gupta.TD.Runtime.DataAccess.Api;
-	using Gupta.TD.Runtime.DataAccess.Api.Sql;
-	using Gupta.TD.Runtime.DataAccess.DSQL;
-	using Gupta.TD.Runtime.SALGeneric;
-	using Gupta.TD.Runtime.Html;
-	using Gupta.TD.Runtime.Http;
 	using Sys = System;
-	using Gupta.TD.Programs;
-	using Gupta.TD.Runtime.Mail;
-	using Gupta.TD.Runtime.Wpf.Forms;
-	using Gupta.TD.Runtime.Components;
-	using Gupta.TD.Runtime.Flat.Wpf.Forms;
-	using Gupta.TD.Runtime.WpfControls.NetForms;
-	using Gupta.TD.Runtime.WpfControls.Windows;
-	using Gupta.TD.Runtime.WpfControls.Windows.Dialogs;
-	using DynCrystalNetCS;
     
 	#endregion
 	
@@ -159,9 +142,9 @@ INTO
 WHERE
 	ID_PRODUCTO = :nID_RAMO_CIA ";
 			
-			App.DSQLStatement(App.hSql, ctx.sSql);
+			App.DSSqlPrepare(App.hSql, ctx.sSql);
 			Sql.VarSetup(App.hSql, new SalContext(ctx));
-			App.DSQLExecImm(App.hSql);
+			App.DSSqlExecute(App.hSql);
 			// Only the first matching template row is read. If none matches, nID_PLANTILLA keeps
 			// its old value, and the line query below uses it.
 			Sql.FetchNext(App.hSql, ref App.nTmp, new SalContext(ctx));
@@ -211,9 +194,9 @@ ORDER BY ORDEN ";
 			// The INTO targets are indexed by nN_LINEAS, which the bind reads on each fetch. Reset
 			// it to 0 before the first fetch and raise it before each later one, or rows overwrite
 			// each other.
-			App.DSQLStatement(App.hSql, ctx.sSql);
+			App.DSSqlPrepare(App.hSql, ctx.sSql);
 			Sql.VarSetup(App.hSql, new SalContext(ctx));
-			App.DSQLExecImm(App.hSql);
+			App.DSSqlExecute(App.hSql);
 			
 			nN_LINEAS= 0;
 
@@ -283,16 +266,16 @@ INTO
 WHERE
 	PP.ID = :nID_PERIODO_PAGO ";
 				
-				App.DSQLStatement(App.hSql, ctx.sSql);
+				App.DSSqlPrepare(App.hSql, ctx.sSql);
 				Sql.VarSetup(App.hSql, new SalContext(ctx));
-				App.DSQLExecImm(App.hSql);
+				App.DSSqlExecute(App.hSql);
 				Sql.FetchNext(App.hSql, ref App.nTmp, new SalContext(ctx));
 
 				// FRACC_CCS and FRACC_IMP decide in CalculaPrimerRecibo whether the consortium
 				// part and the taxes are split across instalments.
-				App.DSQLStatement(App.hSql, "SELECT FRACC_CCS, FRACC_IMP FROM RAMOS_CIAS INTO :nFRACC_CCS, :nFRACC_IMP WHERE ID = :nID_RAMO_CIA ");
+				App.DSSqlPrepare(App.hSql, "SELECT FRACC_CCS, FRACC_IMP FROM RAMOS_CIAS INTO :nFRACC_CCS, :nFRACC_IMP WHERE ID = :nID_RAMO_CIA ");
 				Sql.VarSetup(App.hSql, new SalContext(ctx));
-				App.DSQLExecImm(App.hSql);
+				App.DSSqlExecute(App.hSql);
 				Sql.FetchNext(App.hSql, ref App.nTmp, new SalContext(ctx));
 			} 
 			else
@@ -865,9 +848,9 @@ WHERE
 					// stay empty or 0.
 					if (ctx.sSQL != string.Empty)
 					{
-						App.DSQLStatement(App.hSql, ctx.sSQL);
+						App.DSSqlPrepare(App.hSql, ctx.sSQL);
 						Sql.VarSetup(App.hSql, new SalContext(ctx));
-						App.DSQLExecImm(App.hSql);
+						App.DSSqlExecute(App.hSql);
 						Sql.FetchNext(App.hSql, ref App.nTmp, new SalContext(ctx));
 					}
 					// The category from the row can be 0 or null. In that case it falls back to
@@ -876,12 +859,12 @@ WHERE
 					{
 						if (sCATEGORIA_RIESGO != string.Empty)
 						{
-							App.DSQLStatement(App.hSql, @"SELECT ID_CAT_RIESGO_EA " +
+							App.DSSqlPrepare(App.hSql, @"SELECT ID_CAT_RIESGO_EA " +
 							"FROM CAT_RIESGO_EA " +
 							"INTO :nID_CAT_RIESGO_EA " +
 							"WHERE REF_CAT_RIESGO = :sCATEGORIA_RIESGO AND ID_RAMO_CIA =  :nID_RAMO_CIA ");
 							Sql.VarSetup(App.hSql, new SalContext(ctx));
-							App.DSQLExecImm(App.hSql);
+							App.DSSqlExecute(App.hSql);
 							Sql.FetchNext(App.hSql, ref App.nTmp, new SalContext(ctx));
 						}
 					}
@@ -920,9 +903,9 @@ FROM tar_cober_det
   AND id_cat_riesgo_ea = :nID_CAT_RIESGO_EA
   AND id_garantia = :ccPOL_NT_L[nIndice].nID_GARANTIA ";
 					
-					App.DSQLStatement(App.hSql, ctx.sSQL);
+					App.DSSqlPrepare(App.hSql, ctx.sSQL);
 					Sql.VarSetup(App.hSql, new SalContext(ctx));
-					App.DSQLExecImm(App.hSql);
+					App.DSSqlExecute(App.hSql);
 					Sql.FetchNext(App.hSql, ref App.nTmp, new SalContext(ctx));
 					// If no rate row matches, nTASA keeps its earlier value.
 					ccPOL_NT_L[(int)ctx.nIndice].nTASA = ctx.nTASA;
@@ -974,9 +957,9 @@ FROM POLIZAS
 INTO :nP_PN_NO_IMP, :nNO_IMPUESTOS
 WHERE ID = :nID_POLIZA ";
 				
-				App.DSQLStatement(App.hSql, ctx.sSql);
+				App.DSSqlPrepare(App.hSql, ctx.sSql);
 				Sql.VarSetup(App.hSql, new SalContext(ctx));
-				App.DSQLExecImm(App.hSql);
+				App.DSSqlExecute(App.hSql);
 				Sql.FetchNext(App.hSql, ref App.nTmp, new SalContext(ctx));
 			} 
 			else
@@ -1011,9 +994,9 @@ WHERE ID = :nID_POLIZA ";
 INTO :nValor[0], :nValor[1], :nValor[2], :nValor[3], :nValor[4], :nValor[5], :nValor[6], :nValor[7], :nValor[8], :nValor[9]
 WHERE ID_RAMO_CIA = :nID_RAMO_CIA ";
 				
-				App.DSQLStatement(App.hSql, ctx.sSelect);
+				App.DSSqlPrepare(App.hSql, ctx.sSelect);
 				Sql.VarSetup(App.hSql, new SalContext(ctx));
-				App.DSQLExecImm(App.hSql);
+				App.DSSqlExecute(App.hSql);
 				Sql.FetchNext(App.hSql, ref App.nTmp, new SalContext(ctx));
 				
 				if (ccPOL_NT.nIMPUESTOS_LINEA != (decimal)0)

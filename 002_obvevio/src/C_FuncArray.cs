@@ -74,7 +74,7 @@ namespace obvevio
                     break;
                 }
 
-                Globals.gcStr.Add(ref sEnlace, asStr[(int) (decimal) nSub], sSeparador);
+                b.gcStr.Add(ref sEnlace, asStr[(int) (decimal) nSub], sSeparador);
                 nSub = (SalDecimal) (nSub + 1);
             }
             while (true);
@@ -97,7 +97,7 @@ namespace obvevio
                     break;
                 }
 
-                Globals.gcStr.Add(ref sEnlace, SalNumber.ToStrX(anNum[(int) (decimal) nSub], 0), sSeparador);
+                b.gcStr.Add(ref sEnlace, SalNumber.ToStrX(anNum[(int) (decimal) nSub], 0), sSeparador);
                 nSub = (SalDecimal) (nSub + 1);
             }
             while (true);
@@ -110,7 +110,7 @@ namespace obvevio
             SalDecimal nTam = default(SalDecimal);
             SalDecimal i = default(SalDecimal);
 
-            nTam = Globals.DSStrToArray(psStr, ref asStr, psSeparador);
+            nTam = b.DSStrToArray(psStr, ref asStr, psSeparador);
             do {
                 if (!(i < nTam)) {
                     break;

@@ -1,9 +1,6 @@
-using Gupta.TD.Runtime.Wpf.Mail;
 using Gupta.TD.Runtime.SalSystem;
 using System.Windows;
-using DynCrystalNet;
 using System.Security.Cryptography;
-using Gupta.TD.Runtime.Wpf.Windows;
 
 namespace obvevio {
     // ________________________________________________________ INTERFAZ ________________________________________________________

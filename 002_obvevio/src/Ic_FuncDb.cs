@@ -1,10 +1,7 @@
-using Gupta.TD.Runtime.Wpf.Mail;
 using Gupta.TD.Runtime.SalSystem;
 using Gupta.TD.Runtime.Database;
 using System.Windows;
-using DynCrystalNet;
 using System.Security.Cryptography;
-using Gupta.TD.Runtime.Wpf.Windows;
 
 namespace obvevio {
     // ________________________________________________________ INTERFAZ ________________________________________________________

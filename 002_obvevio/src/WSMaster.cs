@@ -1,15 +1,10 @@
 using System ;
 using Gupta.TD.Runtime.SalSystem ;
 using Gupta.TD.Runtime.Database ;
-using Gupta.TD.Runtime.SalSystem.Report ;
-using Gupta.TD.Runtime.DotNetClass ;
 using Gupta.TD.Runtime.Flat ;
 using System . Web ;
 using System . Web. Services ;
 using System . Web. Script. Services ;
-using Dynamic ;
-using galberex. authinterface ;
-using galberex. auth ;
 
 namespace obvevio
     {
@@ -75,8 +70,8 @@ namespace obvevio
                 {
                 App. _LeerDatosApiRest ( ) ;
 
-                // Any nonzero result from _AccSesionesIdApiRest counts as a valid dynamic session.
-                App. bTokenDynamicValido = (App. _AccSesionesIdApiRest ( )) == 0 ? false : true ;
+                // Any nonzero result from TokenDynamicValidar counts as a valid dynamic session.
+                App. bTokenDynamicValido = (App. TokenDynamicValidar ( )) == 0 ? false : true ;
 
                 string sTokenBearer = string . Empty ;
                 Boolean bTokenCorrecto = false ;
@@ -95,7 +90,7 @@ namespace obvevio
                     // invalid Bearer token fails even if the dynamic session is valid.
                     if ( Sal. StrLength ( sTokenBearer ) > 0 )
                         {
-                        nTokenValidoBearer = ccWSI_Authsession_Token. TokenValido ( ref App , sTokenBearer  ) ;
+                        nTokenValidoBearer = ccWSI_Authsession_Token. verifyToken ( ref App , sTokenBearer  ) ;
                         cLogger.ccLogger. SaveToLogWS ( "Validacion sTokenBearer : " + SalNumber. ToStrX ( nTokenValidoBearer , 0 ) ) ;
 
                         // Only 200 passes. For example, 1 gives error 1001030 and 404 falls
@@ -164,10 +159,10 @@ namespace obvevio
 
                     if ( ! bTokenCorrecto)
                         {
-                        App. ccWSI__Meta. _AddError ( sCodigoError , sErrorDescripcion , 1 ) ;
+                        App. ccWSI__Meta. AddDetails ( sCodigoError , sErrorDescripcion , 1 ) ;
                         // Cancelling here stops the connection steps below, because they test
                         // bTransaccionCancelada.
-                        App. _CancelarTransaccion ( ) ;
+                        App. TransaccionCancelar ( ) ;
                         }
                     }
                 else
@@ -177,7 +172,7 @@ namespace obvevio
 
                 if((bBBDD_Erp == true) && (!(App.bTransaccionCancelada)))
                     {
-                    App._ConectarErp();
+                    App.TransaccionWS_ErpIniciar();
                     }
 
                 // Stored before the check so the flag reflects the request even when the
@@ -186,7 +181,7 @@ namespace obvevio
 
                 if((App.bRequiereConexConta) && !(App.bTransaccionCancelada))
                     {
-                    App._ConectarConta();
+                    App.TransaccionWS_ContaIniciar();
                     }
 
                 #region anotador
@@ -200,10 +195,10 @@ namespace obvevio
                 {
                 // Without an API id, nothing is authenticated or connected; the call only records
                 // error 99999.
-                App. _CancelarTransaccion ( ) ;
+                App. TransaccionCancelar ( ) ;
 
                 cLogger.ccLogger. SaveToLogWS ( "WSMaster -->>  nIdApiRest >>" + SalNumber. ToStrX ( App. nIdApiRest , 0 ) ) ;
-                App. ccWSI__Meta. _AddError ( "99999" , "Falta parámetro de API" , 1 ) ;
+                App. ccWSI__Meta. AddDetails ( "99999" , "Falta parámetro de API" , 1 ) ;
                 }
 
             return App;
@@ -220,18 +215,18 @@ namespace obvevio
             // header.
             if ( App. sTokenDynamic !="" && !App.bTransaccionCancelada)
                 {
-                App._ActualizarSesionDynamic();
+                App.TransaccionWS_DynamicFinalizar();
                 }
 
             // Must run before the sessions are finalised and freed, which happens in the steps
             // below.
-            App._CerrarProceso();
+            App.GrabarLogApiRecent();
 
             if ( App. bTransaccionERP )
-                App._FinalizarErp();
+                App.TransaccionWS_ErpFinalizar();
 
             if ( App. bTransaccionConta )
-                App._FinalizarConta();
+                App.TransaccionWS_ContaFinalizar();
 
             // Sessions are freed only after their own transactions have been finalised.
             if ( App. bTransaccionERP )

@@ -1,7 +1,5 @@
 using Gupta.TD.Runtime.SalSystem ;
 using Gupta.TD.Runtime.Database ;
-using Gupta.TD.Runtime.SalSystem.Report ;
-using Gupta.TD.Runtime.DotNetClass ;
 using Gupta.TD.Runtime.Flat ;
 
 namespace obvevio
@@ -62,7 +60,7 @@ namespace obvevio
             #endregion anotador
             // Must run before the metadata is copied into the response, so any errors added during
             // the call are included.
-            App.ccWSI__Meta._RellenarMeta();
+            App.ccWSI__Meta.Result();
 
             I.ccWD_MelretroTarProdAutonomo = F.ccWD_MelretroTarProdAutonomo;
             I.__Meta = App.ccWSI__Meta;
@@ -101,7 +99,7 @@ namespace obvevio
                 }
 
             #endregion anotador
-            App.ccWSI__Meta._RellenarMeta();
+            App.ccWSI__Meta.Result();
 
             I.ccWD_MelretroRiesgoAutonomo = F.ccWD_MelretroRiesgoAutonomo;
             I.__Meta = App.ccWSI__Meta;

@@ -34,7 +34,7 @@ namespace obvevio
 			sal_lvar_Users = new cWSI_Users();
 			__sal_lvar_ret = new cWD_Authsession();
 			cBaseApiService.ServPublico = true;
-			__sal_lvar_App = base.IniciarBloque(true,false,"WS_Users","authsession");
+			__sal_lvar_App = base.Inicializar(true,false,"WS_Users","authsession");
 			b.ccLogger.SaveToLogWS(" 12345 - SESSIONID " + __sal_lvar_ret.sessionId);
 			b.ccLogger.SaveToLogWS(" authsession - Usuario: " + Usuario);
 			if (!__sal_lvar_App.bProcesoCancelado)
@@ -44,9 +44,9 @@ namespace obvevio
 				b.ccLogger.SaveToLogWS(" 12345-c2 - SESSIONID " + __sal_lvar_ret.sessionId);
 				b.ccLogger.SaveToLogWS(" 12345-c2 - SESSIONID " + __sal_lvar_ret.Usuario.Nombre);
 			}
-			__sal_lvar_App.ccWSI__Meta.Finalizar();
+			__sal_lvar_App.ccWSI__Meta.Result();
 			__sal_lvar_ret.__Meta = __sal_lvar_App.ccWSI__Meta;
-			base.FinalizarBloque(ref __sal_lvar_App);
+			base.Finalizar(ref __sal_lvar_App);
 			return __sal_lvar_ret;
 		}
 

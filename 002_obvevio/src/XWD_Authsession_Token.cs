@@ -35,9 +35,9 @@ namespace obvevio
         public virtual string createToken(ref cWSI_Authsession_TokenData ccWSI_Authsession_TokenData)
         {
             string sJWT = string.Empty;
-            Globals.ccLogger.SaveToLogWS((string) (" Dentro de createToken : " + ccWSI_Authsession_TokenData.sessionName + " " + ccWSI_Authsession_TokenData.payload.iat));
+            b.ccLogger.SaveToLogWS((string) (" Dentro de createToken : " + ccWSI_Authsession_TokenData.sessionName + " " + ccWSI_Authsession_TokenData.payload.iat));
             sJWT = JWT.Create((System.String) "YOUR_JWT_SECRET", (System.Object) ccWSI_Authsession_TokenData);
-            Globals.ccLogger.SaveToLogWS((string) "WSMarcajesToken generado");
+            b.ccLogger.SaveToLogWS((string) "WSMarcajesToken generado");
             return sJWT;
         }
         #endregion

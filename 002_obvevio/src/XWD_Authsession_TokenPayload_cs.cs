@@ -1,6 +1,5 @@
 using System.Web.Services;
 using Gupta.TD.Runtime.SalSystem;
-using galberex.auth;
 
 namespace obvevio
 {

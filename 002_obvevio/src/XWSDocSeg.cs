@@ -3,7 +3,6 @@ using System.Web.Script.Services;
 using Gupta.TD.Runtime.Database;
 using Gupta.TD.Runtime.Flat;
 using Gupta.TD.Runtime.SalSystem;
-using galberex.auth;
 
 namespace obvevio
 {
@@ -47,17 +46,17 @@ namespace obvevio
             cWSO_DocSegLis = new cWSI_DocSegLis();
 
             cBaseApiService.ServPublico = true;
-            ccBaseApiWS = FirstOperation(true, true, "WSDocumento", "documentosget");
-            Globals.ccLogger.SaveToLogWS((string) cBaseApiService.ServClassName + "-" + cBaseApiService.ServOperacion);
+            ccBaseApiWS = Inicializar(true, true, "WSDocumento", "documentosget");
+            b.ccLogger.SaveToLogWS((string) cBaseApiService.ServClassName + "-" + cBaseApiService.ServOperacion);
 
             if (!ccBaseApiWS.bProcesoCancelado) {
-                ccWSF_DocSeg._ListaDocumentos(ref ccBaseApiWS, (string) ccWSI_DocSegLis.IdPoliza);
+                ccWSF_DocSeg.Busqueda(ref ccBaseApiWS, (string) ccWSI_DocSegLis.IdPoliza);
             }
 
-            ccBaseApiWS.ccWSI__Meta.Finalizar();
+            ccBaseApiWS.ccWSI__Meta.Result();
             cWSO_DocSegLis.ccWD_DocSegIdLis = ccWSF_DocSeg.ccWD_DocSegIdLis;
             cWSO_DocSegLis.__Meta = ccBaseApiWS.ccWSI__Meta;
-            AlOperation(ref ccBaseApiWS);
+            Finalizar(ref ccBaseApiWS);
             return (cWSI_DocSegLis) cWSO_DocSegLis;
         }
 
@@ -75,20 +74,20 @@ namespace obvevio
             ccWSF_DocSeg = new cWSF_DocSeg();
             cBaseApiService.ServPublico = false;
 
-            ccBaseApiWS = FirstOperation(true, true, "WSDocumento", "documentourlget");
+            ccBaseApiWS = Inicializar(true, true, "WSDocumento", "documentourlget");
             if (!(bool) ccBaseApiWS.bEntornoProduccion) {
                 IdDoc = (string) "347";
             }
 
-            Globals.ccLogger.SaveToLogWS((string) cBaseApiService.ServClassName + "-" + cBaseApiService.ServOperacion);
+            b.ccLogger.SaveToLogWS((string) cBaseApiService.ServClassName + "-" + cBaseApiService.ServOperacion);
             if (!ccBaseApiWS.bProcesoCancelado) {
-                ccWSF_DocSeg._ObtenerDocumento(ref ccBaseApiWS, (string) IdDoc, (string) "url");
+                ccWSF_DocSeg.getDocumento(ref ccBaseApiWS, (string) IdDoc, (string) "url");
             }
 
-            ccBaseApiWS.ccWSI__Meta.Finalizar();
+            ccBaseApiWS.ccWSI__Meta.Result();
             ccWSO_DocSeg_Word.ccWD_DocSeg = ccWSF_DocSeg.ccWD_DocSeg;
             ccWSO_DocSeg_Word.__Meta = ccBaseApiWS.ccWSI__Meta;
-            AlOperation(ref ccBaseApiWS);
+            Finalizar(ref ccBaseApiWS);
 
             return (cWSI_DocSeg) ccWSO_DocSeg_Word;
         }
@@ -105,16 +104,16 @@ namespace obvevio
             cWSF_DocSeg ccWSF_DocSeg;
             ccWSO_DocSeg_Word = new cWSI_DocSeg();
             ccWSF_DocSeg = new cWSF_DocSeg();
-            ccBaseApiWS = FirstOperation(true, true, "WSDocumento", "documentourlget");
-            Globals.ccLogger.SaveToLogWS((string) " documentourlget->  ");
+            ccBaseApiWS = Inicializar(true, true, "WSDocumento", "documentobase64get");
+            b.ccLogger.SaveToLogWS((string) " documentourlget->  ");
             if (!ccBaseApiWS.bProcesoCancelado) {
-                ccWSF_DocSeg._ObtenerDocumento(ref ccBaseApiWS, (string) IdDoc, (string) "base64");
+                ccWSF_DocSeg.getDocumento(ref ccBaseApiWS, (string) IdDoc, (string) "base64");
             }
 
-            ccBaseApiWS.ccWSI__Meta.Finalizar();
+            ccBaseApiWS.ccWSI__Meta.Result();
             ccWSO_DocSeg_Word.ccWD_DocSeg = ccWSF_DocSeg.ccWD_DocSeg;
             ccWSO_DocSeg_Word.__Meta = ccBaseApiWS.ccWSI__Meta;
-            AlOperation(ref ccBaseApiWS);
+            Finalizar(ref ccBaseApiWS);
 
             return (cWSI_DocSeg) ccWSO_DocSeg_Word;
         }

@@ -2,13 +2,8 @@ namespace obvevio
 {
   using Gupta.TD.Runtime;
   using Gupta.TD.Runtime.Database;
-  using Gupta.TD.Runtime.Data;
-  using Gupta.TD.Runtime.Design;
   using Gupta.TD.Runtime.Flat;
-  using Gupta.TD.Runtime.Memo;
   using Gupta.TD.Runtime.SalSystem;
-  using Gupta.TD.Runtime.SQLFunctions;
-  using Gupta.TD.Runtime.Wpf;
 
   /// <summary>
   /// Base for data-access classes; Ini must run before any member that reads App, which stays null

@@ -305,11 +305,11 @@ namespace obvevio
 
             // These numbered log lines trace how far startup got. "cSetup 1" also records the
             // part-code mask that the first query loaded.
-            obvevio.AppGlobals.ccLogger.SaveToLogWS("# cSetup 0 ");
+            b.ccLogger.SaveToLogWS("# cSetup 0 ");
 
             // -----
 
-            locals.App.SqlPrepare( locals.App.hSql, "SELECT MOSTRAR_REPETIDOS, CODIGO_PIEZA_LEN, CODIGO_PIEZA_MASK, PLANO_LEN, PLANO_MASK,\n" +
+            locals.App.DSSqlPrepare( locals.App.hSql, "SELECT MOSTRAR_REPETIDOS, CODIGO_PIEZA_LEN, CODIGO_PIEZA_MASK, PLANO_LEN, PLANO_MASK,\n" +
                      "NORMA_PL_ANT_LEN, NORMA_PL_ANT_MASK, VAL_EXI, VAL_ENT, VAL_SAL, VAL_TRANS,\n" +
                      "CORR_ENT, CORR_SAL, POR_CORR_COMP, POR_CORR_FABR, POR_CORR_MONT,\n" +
                      "DIAS_ALMACEN, DIAS_CALIDAD,\n" +
@@ -339,7 +339,7 @@ namespace obvevio
                      ":bOFE_ACT_TARIFA, :bOFE_ACT_FECHA, :bVER_DEST_IMPUTA, :sEMP_NOMBRE, :sEMP_CIF, :sEMP_DOMICILIO, :sEMP_LOCALIDAD, :sEMP_CPO, :sEMP_PROVINCIA,\n" +
                      ":sEMP_RAZON_SOC, :sEMP_TELEFONO, :sEMP_FAX, :sEMP_WEB, :sEMP_EMAIL");
 
-            locals.App.SqlExecute( locals.App.hSql );
+            locals.App.DSSqlExecute( locals.App.hSql );
             // FetchNext reads only the first row, so SETUP is treated as a single-row table. The
             // INTO targets are matched to the SELECT columns by position, not by name, so adding
             // or removing a column means changing both lists at the same place. If no row comes
@@ -349,9 +349,9 @@ namespace obvevio
 
             // The mask is logged right after the first fetch. An empty value here suggests the
             // first SETUP query returned no row.
-            obvevio.AppGlobals.ccLogger.SaveToLogWS("# cSetup 1 " + this.sCODIGO_PIEZA_MASK);
+            b.ccLogger.SaveToLogWS("# cSetup 1 " + this.sCODIGO_PIEZA_MASK);
             // -----
-            locals.App.SqlPrepare( locals.App.hSql, "SELECT CN_NECTOT_C, CN_NECTOT_F, CN_NECTOT_M, CN_NECTOT_E, CONTA_AUT_FACV, HORAS_UNIDAD,\n" +
+            locals.App.DSSqlPrepare( locals.App.hSql, "SELECT CN_NECTOT_C, CN_NECTOT_F, CN_NECTOT_M, CN_NECTOT_E, CONTA_AUT_FACV, HORAS_UNIDAD,\n" +
                          "PL_PIEZA_C_VAL, PL_PIEZA_F_VAL, COSTE_HORA_FEXT,\n" +
                          "TZ_DEF_COMPRA, TZ_DEF_EXTERIOR, TZ_DEF_FABRICACION, TZ_DEF_MONTAJE,\n" +
                          "TZ_GEN_LOTE, TZ_GEN_RECEPCION, TZ_DAT_LARGO, TZ_DAT_ANCHO, TZ_DAT_ESPESOR,\n" +
@@ -377,12 +377,12 @@ namespace obvevio
                          ":nANUL_PTE_PEDCLI, :bGENPAG_AUTO, :bPED_COMERCIAL, :nFAC_TIPO_DEF, :nFAC_AGR_CENTRO, :sFACEXP_LINALB, :sFACEXP_CTOEFE, :bPED_MEDENV_REQ,\n" +
                          ":bALB_VALORADO, :nID_RECFAMILIA, :nID_RECGRUPO, :nID_RECSUBGRU, :nREP_POR_INCRE  ");
 
-            locals.App.SqlExecute( locals.App.hSql );
+            locals.App.DSSqlExecute( locals.App.hSql );
             Sql.FetchNext( locals.App.hSql, ref locals.App.nTmp, new SalContext(locals) );
 
             // -----
 
-            locals.App.SqlPrepare( locals.App.hSql, "SELECT DEC_PMP, FAC_CLI_BLQ, FAC_COM_BLQ, AUTOFAC_ID_CLIENTE, AUTOFAC_ID_SERIE, AUTOFAC_IMP_AUTO,\n" +
+            locals.App.DSSqlPrepare( locals.App.hSql, "SELECT DEC_PMP, FAC_CLI_BLQ, FAC_COM_BLQ, AUTOFAC_ID_CLIENTE, AUTOFAC_ID_SERIE, AUTOFAC_IMP_AUTO,\n" +
                          "MARCA_MAQ_PRO_MO, MARCA_MAQ_REQ_UD,\n" +
                          "MARCA_MAQ_AREQ_UD,  AVISO_PMP_TAR, FAC_ORDEN_GEN, PED_MSG_ENCURSO, PERFIL_CLI,\n" +
                          "HORAS_LIMITE_OPE, PED_NODUPLIC_REF, PRES_DIAS_REVIS, PRES_HORAS_MAX, ID_HORA_FEST_DEF,\n" +
@@ -401,16 +401,16 @@ namespace obvevio
                          ":sDIR_ARCHIVO_ASOC, :bALM_INI_LISTA_REP, :bALM_INI_LISTA_ERP, :bFAC_C_DEVOBS_NOTAS, :bFAC_V_DEVOBS_NOTAS,\n" +
                          ":bPRES_MON_TACT_CB, :nDIAS_PAGO_LIMITE, :nCENTROS_SIGLAS, :bTZ_SERIE_AUTO, :bPRY_BLOQ_X_TIPO, :bFAC_HITO_V_REQAPR, :bPRY_BLOQ_DEF, :bFAC_HITO_V_RESP,\n" +
                          ":bPRY_SEG_JORNADA, :sEMP_PAIS, :bFAC_CLI_IMP_DIV, :nPRY_PREV_AUTOMAT, :nPRY_PREV_MANUAL, :nEMP_ID_PAIS, :sDIR_FACTURAE\n " );
-            locals.App.SqlExecute( locals.App.hSql );
+            locals.App.DSSqlExecute( locals.App.hSql );
             Sql.FetchNext( locals.App.hSql, ref locals.App.nTmp, new SalContext(locals) );
 
             // -----
-            locals.App.SqlPrepare( locals.App.hSql, "SELECT POR_COSTES_APROV,POR_COSTES_TRANS, POR_COSTES_SEGUR, POR_COSTES_OTROS,\n" +
+            locals.App.DSSqlPrepare( locals.App.hSql, "SELECT POR_COSTES_APROV,POR_COSTES_TRANS, POR_COSTES_SEGUR, POR_COSTES_OTROS,\n" +
                      "POR_PERDIDA_MO, POR_MERMAS_MAT, POR_COSTES_FAB, TIPO_COSTE, MARCA_MO_PRORRAT, MARCA_AGR_AJUS, MARCA_FIRMA_SI\n" +
                      " FROM SETUP_1 INTO\n" +
                      ":nPOR_COSTES_APROV, :nPOR_COSTES_TRANS, :nPOR_COSTES_SEGUR, :nPOR_COSTES_OTROS,\n" +
                      ":nPOR_PERDIDA_MO, :nPOR_PERDIDA_MAT, :nPOR_COSTES_FAB, :nTIPO_COSTE, :nMARCA_MO_PRORRAT, :nMARCA_AGR_AJUS, :nMARCA_FIRMA_SI");
-            locals.App.SqlExecute( locals.App.hSql );
+            locals.App.DSSqlExecute( locals.App.hSql );
             // The columns are taken by position, so SETUP_1.POR_MERMAS_MAT is stored in
             // nPOR_PERDIDA_MAT even though the names differ. Keep the two lists in the same order
             // when editing.
@@ -418,9 +418,9 @@ namespace obvevio
 
             // The commercial-registry data comes from REG_MERCANTIL, and only its first row is
             // used. If that table is empty, the REG_MERC fields keep their defaults.
-            locals.App.SqlPrepare( locals.App.hSql, "SELECT REG_MERC_LIBRO, REG_MERC_CIA_LOC, REG_MERC_HOJA, REG_MERC_FOLIO, REG_MERC_SECCION, REG_MERC_VOL FROM REG_MERCANTIL\n" +
+            locals.App.DSSqlPrepare( locals.App.hSql, "SELECT REG_MERC_LIBRO, REG_MERC_CIA_LOC, REG_MERC_HOJA, REG_MERC_FOLIO, REG_MERC_SECCION, REG_MERC_VOL FROM REG_MERCANTIL\n" +
                         "\tINTO :nREG_MERC_LIBRO, :sREG_MERC_CIA_LOC, :nREG_MERC_HOJA, :nREG_MERC_FOLIO, :nREG_MERC_SECCION, :nREG_MERC_VOL");
-            locals.App.SqlExecute( locals.App.hSql );
+            locals.App.DSSqlExecute( locals.App.hSql );
             Sql.FetchNext( locals.App.hSql, ref locals.App.nTmp, new SalContext(locals) );
 
             // A stored 0 for DEC_PMP is replaced with 3 decimals. This check has to run after the
@@ -431,15 +431,15 @@ namespace obvevio
                 nDEC_PMP = (SalDecimal)3L;
             }
 
-            obvevio.AppGlobals.ccLogger.SaveToLogWS("# cSetup 5 ,  nTmp:" + SalNumber.ToStrX(locals.App.nTmp, 0));
-            obvevio.AppGlobals.ccLogger.SaveToLogWS("# cSetup 6 ,  nTmp:" + SalNumber.ToStrX(locals.App.nTmp, 0));
+            b.ccLogger.SaveToLogWS("# cSetup 5 ,  nTmp:" + SalNumber.ToStrX(locals.App.nTmp, 0));
+            b.ccLogger.SaveToLogWS("# cSetup 6 ,  nTmp:" + SalNumber.ToStrX(locals.App.nTmp, 0));
             // -----
-            locals.App.SqlPrepare( locals.App.hSql, "SELECT\n" +
+            locals.App.DSSqlPrepare( locals.App.hSql, "SELECT\n" +
                      "IDIOMA1, IDIOMA2, IDIOMA3, IDIOMA4, IDIOMA5, IDIOMA6, IDIOMA7, IDIOMA8, IDIOMA9\n" +
                      " FROM SETUP\n" +
                      "INTO\n" +
                      ":sIDIOMA1, :sIDIOMA2, :sIDIOMA3, :sIDIOMA4, :sIDIOMA5, :sIDIOMA6, :sIDIOMA7, :sIDIOMA8, :sIDIOMA9" );
-            locals.App.SqlExecute( locals.App.hSql );
+            locals.App.DSSqlExecute( locals.App.hSql );
             Sql.FetchNext( locals.App.hSql, ref locals.App.nTmp, new SalContext(locals) );
 
             // The nine language slots are packed to the front of asIDIOMAS, and blank slots are
@@ -507,13 +507,13 @@ namespace obvevio
                     // Otherwise B02001 is reported and no query is made.
                     if (locals.App.bTransaccionConta)
                     {
-                        locals.App.SqlPrepare( locals.App.hSqlConta, "SELECT 1\n" +
+                        locals.App.DSSqlPrepare( locals.App.hSqlConta, "SELECT 1\n" +
                                          "FROM EMPRESAS WHERE EMPCOD = :sCONTA_EMPRESA  AND EMPCIF = :sEMP_CIF");
                         // VarSetup rebinds the variable context on hSqlConta to these locals
                         // before execution, so :sCONTA_EMPRESA and :sEMP_CIF are resolved against
                         // the values just loaded from SETUP.
                         Sql.VarSetup(locals.App.hSqlConta, new SalContext(locals));
-                        locals.App.SqlExecute( locals.App.hSqlConta );
+                        locals.App.DSSqlExecute( locals.App.hSqlConta );
                         Sql.FetchNext( locals.App.hSqlConta, ref locals.App.nTmp, new SalContext(locals) );
                         // The branch depends on the nTmp value that FetchNext writes for the
                         // EMPRESAS lookup, which is keyed on both EMPCOD and EMPCIF. B02003 and
@@ -521,27 +521,27 @@ namespace obvevio
                         // message and leave that flag unchanged.
                         if (locals.App.nTmp == 1)
                         {
-                            locals.App.ccWSI__Meta.MSGSTOP("B02003", "Empresa contable sin vincular", 2L);
-                            obvevio.AppGlobals.ccLogger.SaveToLogWS("B02003  Empresa contable sin vincular  " + sCONTA_EMPRESA + "-" + sEMP_CIF);
+                            locals.App.ccWSI__Meta.AddDetails("B02003", "Empresa contable sin vincular", 2L);
+                            b.ccLogger.SaveToLogWS("B02003  Empresa contable sin vincular  " + sCONTA_EMPRESA + "-" + sEMP_CIF);
                             locals.App.bTransaccionCancelada = (bool)true;
                         }
                         else if (locals.App.nPLA_LROE > 1 && locals.App.sCERTIFICA_PATH == "")
                         {
-                            locals.App.ccWSI__Meta.MSGSTOP("B02004", "Empresa contable sin asignar certificado", 2L);
-                            obvevio.AppGlobals.ccLogger.SaveToLogWS("B02004  Empresa contable sin asignar certificado" + sCONTA_EMPRESA + "-" + sEMP_CIF);
+                            locals.App.ccWSI__Meta.AddDetails("B02004", "Empresa contable sin asignar certificado", 2L);
+                            b.ccLogger.SaveToLogWS("B02004  Empresa contable sin asignar certificado" + sCONTA_EMPRESA + "-" + sEMP_CIF);
                             locals.App.bTransaccionCancelada = (bool)true;
                         }
                     }
                     else
                     {
-                        locals.App.ccWSI__Meta.MSGSTOP("B02001", "No se puede acceder a la BBDD de contabilidad", 2L);
+                        locals.App.ccWSI__Meta.AddDetails("B02001", "No se puede acceder a la BBDD de contabilidad", 2L);
                     }
                 }
                 else if (locals.App.sConta_UsuarioBBDD != "")
                 {
                     // This is reached when an accounting user is configured but SETUP has no
                     // CONTA_EMPRESA.
-                    locals.App.ccWSI__Meta.MSGSTOP("B02002", "No se ha definido empresa contable", 2L);
+                    locals.App.ccWSI__Meta.AddDetails("B02002", "No se ha definido empresa contable", 2L);
                 }
             }
 

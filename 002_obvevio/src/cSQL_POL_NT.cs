@@ -2,13 +2,8 @@ namespace obvevio
 {
   using Gupta.TD.Runtime;
   using Gupta.TD.Runtime.Database;
-  using Gupta.TD.Runtime.Data;
-  using Gupta.TD.Runtime.Design;
   using Gupta.TD.Runtime.Flat;
-  using Gupta.TD.Runtime.Memo;
   using Gupta.TD.Runtime.SalSystem;
-  using Gupta.TD.Runtime.SQLFunctions;
-  using Gupta.TD.Runtime.Wpf;
 
   /// <summary>
   /// One premium line of a policy in table POL_NT, with its amounts split into two instalments (_1

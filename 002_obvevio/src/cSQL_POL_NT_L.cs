@@ -4,7 +4,6 @@ using Microsoft.VisualBasic;
 using Gupta.TD.Runtime.Database;
 using System.Diagnostics.Eventing;
 using Gupta.TD.Runtime.SalSystem;
-using SalVariableValue = Gupta.TD.Runtime.SalSystem.SalVariantType;
 namespace obvevio
 {
 	/// <summary>

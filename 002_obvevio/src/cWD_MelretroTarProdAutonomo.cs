@@ -4,20 +4,7 @@ namespace obvevio
    using Gupta.TD.Runtime;
    using Gupta.TD.Runtime.Database;
    using Gupta.TD.Runtime.Flat;
-   using Gupta.TD.Runtime.Flat.Vars;
    using Gupta.TD.Runtime.SalSystem;
-   using Gupta.TD.Runtime.SalSystem.ComCity;
-   using Gupta.TD.Runtime.SalSystem.ComCity.Containers;
-   using Gupta.TD.Runtime.SalSystem.ComCity.Containers.Field;
-   using Gupta.TD.Runtime.SalSystem.ComCity.Containers.Image;
-   using Gupta.TD.Runtime.SalSystem.ComCity.Containers.Table;
-   using Gupta.TD.Runtime.SalSystem.ComCity.Containers.TreeView;
-   using Gupta.TD.Runtime.SalSystem.ComCity.Containers.Web;
-   using Gupta.TD.Runtime.SalSystem.ComCity.StdCtrls;
-   using Gupta.TD.Runtime.SalSystem.ComCity.StdCtrls.Grid;
-   using Gupta.TD.Runtime.SalSystem.ComCity.StdCtrls.Utility;
-   using Gupta.TD.Runtime.SalSystem.ComCity.StdCtrls.Utility.Services;
-   using c = Gupta.TD.Runtime.Flat.LegacyCompat;
 
 
    /// <summary>Logic for WD_MelretroTarProdAutonomo.</summary>

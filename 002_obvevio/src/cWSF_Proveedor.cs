@@ -1,8 +1,6 @@
 using System;
 using Gupta.TD.Runtime.SalSystem;
 using Gupta.TD.Runtime.Database;
-using Gupta.TD.Runtime.Wpf.Mail;
-using Gupta.TD.Runtime.Wpf.Windows;
 
 namespace obvevio
 {

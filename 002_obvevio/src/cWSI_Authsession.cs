@@ -82,14 +82,14 @@ namespace obvevio
 			sal_fun_ctx.nIdx = (SalDecimal)0;
 			sal_fun_ctx.sUltimoAcceso = string.Empty;
 			sal_fun_ctx.sSql = "\r\nUPDATE api_usuarios\r\nSET fult_acceso = current_date\r\nWHERE id_api_usuarios = :sIdApiUsuario";
-			sal_fun_ctx.App.PrepararSql(sal_fun_ctx.App.hSql,sal_fun_ctx.sSql);
+			sal_fun_ctx.App.DSSqlPrepare(sal_fun_ctx.App.hSql,sal_fun_ctx.sSql);
 			Sql.VarSetup(sal_fun_ctx.App.hSql,new SalContext((IVariableLookup)sal_fun_ctx));
-			sal_fun_ctx.App.EjecutarSql(sal_fun_ctx.App.hSql);
+			sal_fun_ctx.App.DSSqlExecute(sal_fun_ctx.App.hSql);
 			Sql.FetchNext(sal_fun_ctx.App.hSql,ref sal_fun_ctx.nIdx,new SalContext((IVariableLookup)sal_fun_ctx));
 			sal_fun_ctx.sSql = "\r\nSELECT fult_acceso\r\nINTO :sUltimoAcceso\r\nFROM api_usuarios\r\nWHERE id_api_usuarios = :sIdApiUsuario";
-			sal_fun_ctx.App.PrepararSql(sal_fun_ctx.App.hSql,sal_fun_ctx.sSql);
+			sal_fun_ctx.App.DSSqlPrepare(sal_fun_ctx.App.hSql,sal_fun_ctx.sSql);
 			Sql.VarSetup(sal_fun_ctx.App.hSql,new SalContext((IVariableLookup)sal_fun_ctx));
-			sal_fun_ctx.App.EjecutarSql(sal_fun_ctx.App.hSql);
+			sal_fun_ctx.App.DSSqlExecute(sal_fun_ctx.App.hSql);
 			Sql.FetchNext(sal_fun_ctx.App.hSql,ref sal_fun_ctx.nIdx,new SalContext((IVariableLookup)sal_fun_ctx));
 			__sal_lvar_ret = sal_fun_ctx.sUltimoAcceso;
 			App=sal_fun_ctx.App;

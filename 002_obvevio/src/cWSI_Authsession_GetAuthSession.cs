@@ -49,9 +49,9 @@ namespace obvevio
 			sal_fun_ctx.nIdx = 0L;
 			sal_fun_ctx.sSql = "\r\nSELECT\r\n\tau.id_api_usuarios AS idusuario, au.id_api_usuarios AS idapiusuarios,\r\n\t/*au.tipo_entidad AS tipoentidad, au.id_entidad AS identidad,\r\n\tDECODE(au.tipo_entidad,\r\n\t\t1, 'Cliente',\r\n\t\t2, 'Auxiliar Externo',\r\n\t\t3, 'Asegurado',\r\n\t\t4, 'Aplicación',\r\n\t\t5, 'Cliente ERP') AS entidaddesc,*/\r\n\tau.info_usu_nombre AS nombre,\r\n\tau.estado AS estado,\r\n\tDECODE(au.estado,\r\n\t\t0, 'Activo',\r\n\t\t1, 'Bloqueado',\r\n\t\t2, 'Pendiente') AS estadodesc,\r\n\t/*cli.id AS cli__idcliente, cli.nombre AS cli__nombre,\r\n\tDECODE(cli.tipo_nif,\r\n\t\t'NIF', 'NIF',\r\n\t\t'CIF', 'CIF',\r\n\t\t'NIE', 'NIE',\r\n\t\t'Extranjero', 'Extranjero',\r\n\t\t'EXTRANJERO', 'Extranjero',\r\n\t\tcli.tipo_nif) AS cli__tipodoc,\r\n\tcli.nif AS cli__ndocumento,*/\r\n\tau.fult_acceso AS ultimo_acceso, au.novalida_caux_gmt AS novalida_gmt\r\nINTO\r\n\t:idusuario, :idapiusuarios,\r\n \t--:tipoentidad, :identidad, :entidaddesc,\r\n\t:nombre, :estado, :estadodesc,\r\n\t--:cli__idcliente, :cli__nombre, :cli__tipodoc, :cli__ndocumento,\r\n\t:ultimo_acceso, :novalida_gmt\r\nFROM api_usuarios au\r\n--LEFT JOIN clientes cli ON cli.id = au.id_entidad AND au.tipo_entidad = 1\r\nWHERE au.usuario = :sUsuario\r\n\tAND au.password = MD5(:sPassword)\r\n";
 			b.ccLogger.SaveToLogWS(sal_fun_ctx.sSql);
-			sal_fun_ctx.App.PrepararSql(sal_fun_ctx.App.hSql,sal_fun_ctx.sSql);
+			sal_fun_ctx.App.DSSqlPrepare(sal_fun_ctx.App.hSql,sal_fun_ctx.sSql);
 			Sql.VarSetup(sal_fun_ctx.App.hSql,new SalContext((IVariableLookup)sal_fun_ctx));
-			sal_fun_ctx.App.EjecutarSql(sal_fun_ctx.App.hSql);
+			sal_fun_ctx.App.DSSqlExecute(sal_fun_ctx.App.hSql);
 			Sql.FetchNext(sal_fun_ctx.App.hSql,ref sal_fun_ctx.nIdx,new SalContext((IVariableLookup)sal_fun_ctx));
 			if (sal_fun_ctx.nIdx==1L)
 			{

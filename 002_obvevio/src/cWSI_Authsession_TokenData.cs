@@ -64,9 +64,9 @@ namespace obvevio
 			sal_fun_ctx.sSecret = "<SESSION_SECRET>";
 			sal_fun_ctx.sSql = "\r\nSELECT  MD5(:sRng || :sUser || :sSecret)\r\nINTO :sessionId\r\nFROM dual\r\n";
 			b.ccLogger.SaveToLogWS(sal_fun_ctx.sSql);
-			sal_fun_ctx.App.PrepararSql(sal_fun_ctx.App.hSqlDynamic,sal_fun_ctx.sSql);
+			sal_fun_ctx.App.DSSqlPrepare(sal_fun_ctx.App.hSqlDynamic,sal_fun_ctx.sSql);
 			Sql.VarSetup(sal_fun_ctx.App.hSqlDynamic,new SalContext((IVariableLookup)sal_fun_ctx));
-			sal_fun_ctx.App.EjecutarSql(sal_fun_ctx.App.hSqlDynamic);
+			sal_fun_ctx.App.DSSqlExecute(sal_fun_ctx.App.hSqlDynamic);
 			Sql.FetchNext(sal_fun_ctx.App.hSqlDynamic,ref sal_fun_ctx.nIdx,new SalContext((IVariableLookup)sal_fun_ctx));
 			__sal_lvar_ret = (SalDecimal)0;
 			App=sal_fun_ctx.App;
@@ -99,9 +99,9 @@ namespace obvevio
 			sal_fun_ctx.sSql = string.Empty;
 			sal_fun_ctx.nIdx = (SalDecimal)0;
 			sal_fun_ctx.sSql = "\r\nSELECT To_Char(\r\n  To_Date('01/01/1970 01:00:00','DD/MM/YYYY HH24:MI:SS') + (:sUnixTimestamp / 60 / 60 / 24),\r\n  'DD/MM/YYYY HH24:MI:SS'\r\n) AS date_time\r\nINTO :sDateTime\r\nFROM dual\r\n";
-			sal_fun_ctx.App.PrepararSql(sal_fun_ctx.App.hSqlDynamic,sal_fun_ctx.sSql);
+			sal_fun_ctx.App.DSSqlPrepare(sal_fun_ctx.App.hSqlDynamic,sal_fun_ctx.sSql);
 			Sql.VarSetup(sal_fun_ctx.App.hSqlDynamic,new SalContext((IVariableLookup)sal_fun_ctx));
-			sal_fun_ctx.App.EjecutarSql(sal_fun_ctx.App.hSqlDynamic);
+			sal_fun_ctx.App.DSSqlExecute(sal_fun_ctx.App.hSqlDynamic);
 			Sql.FetchNext(sal_fun_ctx.App.hSqlDynamic,ref sal_fun_ctx.nIdx,new SalContext((IVariableLookup)sal_fun_ctx));
 			__sal_lvar_ret = sal_fun_ctx.sDateTime;
 			App=sal_fun_ctx.App;

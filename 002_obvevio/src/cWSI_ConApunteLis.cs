@@ -1,10 +1,7 @@
 using Gupta.TD.Runtime.SalSystem;
 using Gupta.TD.Runtime;
 using Gupta.TD.Runtime.Database;
-using Gupta.TD.Runtime.SqlClient;
-using Gupta.TD.Runtime.Wpf.Mail;
 using obvevio;
-using Gupta.TD.Runtime.Wpf.Windows;
 namespace obvevio
 {
    public class cWSI_ConApunteLis : cWSI_Master, IcWSI_ConApunteLis, IcWSI_Master, IVarLookupFunClass

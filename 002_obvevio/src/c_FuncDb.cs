@@ -2,7 +2,6 @@ namespace obvevio
 {
     using Gupta.TD.Runtime.SalSystem;
     using Gupta.TD.Runtime.Database;
-    using Gupta.TD.Runtime.Windows;
     using Flat = Gupta.TD.Runtime.Flat;
 
     public class c_FuncDb : SalFunctionalClass, Ic_FuncDb, IVarLookupFunClass

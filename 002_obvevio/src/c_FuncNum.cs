@@ -4,13 +4,6 @@ namespace obvevio
 {
 using Gupta.TD.Runtime.SalSystem;
 using Gupta.TD.Runtime.Flat;
-using Gupta.TD.Runtime.SalFormControl.BaseControl;
-using Gupta.TD.Runtime.SalToolKit.Controls.TSALToolBarControl;
-using Gupta.TD.Runtime.SalToolKit.Controls.SALPropertyGridControl;
-using Gupta.TD.Runtime.SalToolKit.Controls.BaseControl;
-using Gupta.TD.Runtime.SalToolKit;
-using Gupta.TD.Runtime.SalDataAccess;
-using Gupta.TD.Runtime.Wpf.Windows.BaseControl;
 
 public partial class c_FuncNum: SalFunctionalClass, Ic_FuncNum, IVarLookupFunClass
 {

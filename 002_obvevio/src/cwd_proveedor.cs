@@ -1,7 +1,5 @@
 using Gupta.TD.Runtime.SalSystem ;
 using Gupta.TD.Runtime.Database ;
-using Gupta.TD.Runtime.SalSystem.Report ;
-using Gupta.TD.Runtime.DotNetClass ;
 using Gupta.TD.Runtime.Flat ;
 
 namespace obvevio

@@ -1,8 +1,6 @@
 using Gupta.TD.Runtime.SalSystem;
 using Gupta.TD.Runtime.Flat;
 using Gupta.TD.Runtime.Database;
-using Gupta.TD.Runtime.Wpf.Mail;
-using Gupta.TD.Runtime.Wpf.Windows;
 
 namespace obvevio
 {
@@ -228,6 +226,116 @@ namespace obvevio
         }
 
 
+        public virtual SalDecimal GetNumber(string sNombreVar)
+        {
+            nPnt = b.DSArrayFindString(asNombre, sNombreVar);
+            // An unknown name gives 0.
+            return nPnt == -1 ? (SalDecimal)0 : ccData[(int)nPnt].nNum;
+        }
+
+
+        public virtual string GetString(string sNombreVar)
+        {
+            nPnt = b.DSArrayFindString(asNombre, sNombreVar);
+            return nPnt == -1 ? "" : ccData[(int)nPnt].sStr;
+        }
+
+
+        public virtual SalDate GetDate(string sNombreVar)
+        {
+            nPnt = b.DSArrayFindString(asNombre, sNombreVar);
+            return nPnt == -1 ? SalDate.Null : ccData[(int)nPnt].dFec;
+        }
+
+
+        public virtual bool GetBoolean(string sNombreVar)
+        {
+            nPnt = b.DSArrayFindString(asNombre, sNombreVar);
+            return nPnt == -1 ? false : ccData[(int)nPnt].bBol;
+        }
+
+
+        /// <summary>
+        /// Writes every variable, with its type, group and value, to the log.
+        /// </summary>
+        public virtual SalDecimal VerInfo()
+        {
+            SalDecimal i = default;
+            Sal.ArrayGetUpperBound(asNombre, 1, ref nElementos);
+            for (i = 0; i <= nElementos; i = (SalDecimal)(i + 1))
+            {
+                b.ccLogger.SaveToLogWS(asNombre[(int)i] + " (" + asTipo[(int)i] + ", " + asGrupo[(int)i] + ") = " + GetData(asNombre[(int)i]));
+            }
+            return nElementos + 1;
+        }
+
+
+        /// <summary>
+        /// One line per variable: name, type, group and value separated by tabs; numbers in plain
+        /// decimals and dates as ticks so that ArrayRestore reads them back unchanged.
+        /// </summary>
+        public virtual string ArraySave()
+        {
+            System.Text.StringBuilder sInfo = new System.Text.StringBuilder();
+            SalDecimal i = default;
+            string sValor;
+            Sal.ArrayGetUpperBound(asNombre, 1, ref nElementos);
+            for (i = 0; i <= nElementos; i = (SalDecimal)(i + 1))
+            {
+                x__array_info ccDato = ccData[(int)i];
+                if (asTipo[(int)i] == "N")
+                    sValor = ccDato.nNum == SalDecimal.Null ? "" : ((decimal)ccDato.nNum).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                else if (asTipo[(int)i] == "D")
+                    sValor = ccDato.dFec.IsNull ? "" : ((System.DateTime)ccDato.dFec).Ticks.ToString();
+                else if (asTipo[(int)i] == "B")
+                    sValor = ccDato.bBol ? "1" : "0";
+                else if (asTipo[(int)i] == "L")
+                    sValor = ccDato.lsStr;
+                else
+                    sValor = ccDato.sStr;
+                sInfo.Append(asNombre[(int)i] + "\t" + asTipo[(int)i] + "\t" + asGrupo[(int)i] + "\t" + System.Uri.EscapeDataString(sValor ?? "") + "\n");
+            }
+            return sInfo.ToString();
+        }
+
+
+        public virtual SalDecimal ArrayRestore(string sInfo)
+        {
+            Ini();
+            foreach (string sLinea in sInfo.Split(new char[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] asParte = sLinea.Split('\t');
+                string sValor = System.Uri.UnescapeDataString(asParte[3]);
+                AsignarGrupo(asParte[2]);
+                if (asParte[1] == "N")
+                    SetNumber(asParte[0], sValor == "" ? SalDecimal.Null : (SalDecimal)decimal.Parse(sValor, System.Globalization.CultureInfo.InvariantCulture));
+                else if (asParte[1] == "D")
+                    SetDate(asParte[0], sValor == "" ? SalDate.Null : (SalDate)new System.DateTime(long.Parse(sValor)));
+                else if (asParte[1] == "B")
+                    SetBoolean(asParte[0], sValor == "1");
+                else if (asParte[1] == "L")
+                    SetLongString(asParte[0], sValor);
+                else
+                    SetString(asParte[0], sValor);
+            }
+            AsignarGrupo("");
+            return nElementos + 1;
+        }
+
+
+        /// <summary>
+        /// Empties the variables, their notes and groups, and the current group.
+        /// </summary>
+        public virtual SalDecimal Reset()
+        {
+            Ini();
+            Sal.ArraySetUpperBound(asNotas, 1, -1);
+            Sal.ArraySetUpperBound(asGrupo, 1, -1);
+            sGrupoAct = "";
+            return 0;
+        }
+
+
         public virtual SalDecimal SetNumber(string sNombreVar, SalDecimal nNum)
         {
             SalDecimal Result = 0;
@@ -351,7 +459,7 @@ namespace obvevio
             Sal.ArrayGetUpperBound(ccORI, 1, ref nTamMaxORI);
             // psListaVar is a ";"-separated list of variable names. Their order gives the key
             // priority, with the first name compared first.
-            nNumVarList = b.ccStr.ToArray(psListaVar, ref asVarList, ";");
+            nNumVarList = b.gcStr.ToArray(psListaVar, ref asVarList, ";");
 
             //Dimensionar array de tipo de variables
             for (i = 0; i < nNumVarList; i = (SalDecimal)(i + 1))
@@ -408,7 +516,7 @@ namespace obvevio
             {
                 // Reads the original row index back out of the "#<...>#" suffix, so ccDES[i]
                 // receives the values of the row that sorted into position i.
-                nOrigen = (SalDecimal)SalString.ToNumber(b.ccStr.GetDelimited(asListaOrd[(int)i], "#<", ">#"));
+                nOrigen = (SalDecimal)SalString.ToNumber(b.gcStr.GetDelimited(asListaOrd[(int)i], "#<", ">#"));
                 // Names and types are taken from row i while values come from row nOrigen, so this
                 // relies on every row holding the same variable names.
                 for (j = 1; j <= ccORI[(int)i].nElementos; j = (SalDecimal)(j + 1))

@@ -3,15 +3,9 @@ using System;
 using System.Windows;
 using System.IO.IsolatedStorage;
 using Gupta.TD.Runtime.Automation;
-using Gupta.TD.Runtime.SQLExpress;
 using System.Data.SqlClient;
 using Gupta.TD.Runtime.SalSystem;
 using Gupta.TD.Runtime.Database;
-using Gupta.TD.Runtime.WindowsControls;
-using Gupta.TD.Runtime.Windows;
-using Gupta.TD.Runtime.Wpf.Windows;
-using Gupta.TD.Runtime.Wpf.Mail;
-using Gupta.TD.Runtime.Wpf.Win32;
 namespace obvevio
 {
 /// <summary>

@@ -3,8 +3,6 @@ using Gupta;
 using Gupta.TD.Runtime.SalSystem;
 using Gupta.TD.Runtime.Database;
 using Gupta.TD.Runtime.Flat;
-using Gupta.TD.Runtime.Wpf.Mail;
-using Gupta.TD.Runtime.Wpf.Windows;
 using System.Web;   
 namespace obvevio {
 	public  class cWSI__Meta : Gupta.TD.Runtime.SalSystem.SalFunctionalClass, IcWSI__Meta, Gupta.TD.Runtime.SalSystem.IVarLookupFunClass  {
@@ -173,6 +171,7 @@ namespace obvevio {
 		public string sTotalTime;
 		public SalDecimal nError;
 		public SalDecimal bRegistroLogActivo;
+		public static cLogger ccLogger = new cLogger();
 		public virtual SalDecimal Ini() {
 			int nTmp = 1;
 			string sTmp;
@@ -253,6 +252,51 @@ namespace obvevio {
 			SalFile.VisFileOpen(ref hFile, sFileActual, 4096L);
 			SalFile.VisFileClose(hFile);
 			return vResult;
+		}
+		// Appends a line to <current dir>\<DirLog of wserp30.ini>\wserp30.TXT while the log is on.
+		public virtual SalDecimal SaveToLogWS(string sLog) {
+			string sDir = "";
+			if (bRegistroLogActivo != 1) {
+				return 0;
+			}
+			lock (this) {
+				if (sFileActual == null || sFileActual == "") {
+					SalFile.GetCurrentDirectory(ref sPath);
+					SalFile.GetProfileString("General", "DirLog", "", ref sDir, sPath + "\\wserp30.ini");
+					SalFile.VisDosMakeAllDir(sPath + "\\" + sDir);
+					sFileName = "wserp30";
+					sFileActual = sPath + "\\" + sDir + sFileName + ".TXT";
+				}
+				_RotateLogFileByDay();
+				_RotateLogFileBySize();
+				System.IO.File.AppendAllText(sFileActual.Replace('\\', System.IO.Path.DirectorySeparatorChar), System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + sInfoProceso + " " + sLog + System.Environment.NewLine);
+			}
+			return 1;
+		}
+		public virtual SalDecimal SaveToLogWS_EndLine___BORRAR20230330(string sLog) {
+			return SaveToLogWS(sLog);
+		}
+		public virtual SalDecimal Reset() {
+			sInfoProceso = "";
+			dtStartTime = (SalDate)System.DateTime.Now;
+			dtElapsedTime = dtStartTime;
+			return 0;
+		}
+		// A log written on an earlier day is rotated before the first line of today.
+		public virtual SalDecimal _RotateLogFileByDay() {
+			System.IO.FileInfo fi = new System.IO.FileInfo(sFileActual.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+			if (fi.Exists && fi.LastWriteTime.Date < System.DateTime.Today) {
+				_DoLogFileRotation(sFileActual);
+			}
+			return 0;
+		}
+		// A log of more than 10 MB is rotated.
+		public virtual SalDecimal _RotateLogFileBySize() {
+			System.IO.FileInfo fi = new System.IO.FileInfo(sFileActual.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+			if (fi.Exists && fi.Length > 10485760L) {
+				_DoLogFileRotation(sFileActual);
+			}
+			return 0;
 		}
 		public virtual SalDecimal _RecalcularTiempos() {
 			SalDate dtCurrent;
@@ -343,6 +387,229 @@ namespace obvevio {
 		public string sCERTIFICA_CLAVE;  
 		public string sCURL_PATH;  
 		public cSETUP_ERP ccSETUP;
+		public string sDirDocumentos;
+		public string sDirDescargas;
+		public cBaseApiWS() {
+			_derived = this;
+			ccWSI__Meta = new cWSI__Meta();
+			ahSqlB = new SalArray<SqlHandle>(new Gupta.TD.Runtime.SalSystem.Bounds(0, 2147483648L));
+			hSql = new SqlHandle(); hSqlConta = new SqlHandle(); hSqlDynamic = new SqlHandle(); hSqlNull = new SqlHandle();
+			hSql1 = new SqlHandle(); hSql2 = new SqlHandle(); hSql3 = new SqlHandle(); hSql4 = new SqlHandle(); hSql5 = new SqlHandle();
+			hSqlConta1 = new SqlHandle();
+			sTokenDynamic = ""; sID_Transaccion = ""; sAPI_PerfilSoftware = ""; sAPI_url_base = "";
+			sErp_DataSource = ""; sErp_UsuarioBBDD = ""; sErp_UsuarioBBDD_API = "";
+			sConta_DataSource = ""; sConta_UsuarioBBDD = ""; sConta_UsuarioBBDD_API = ""; sConta_EMPCOD = "";
+			sDirDocumentos = ""; sDirDescargas = ""; strIdProceso = "";
+		}
+		// Per-API settings of the IdApiRest header, from the [API_<id>] section of wserp30.ini.
+		public virtual SalDecimal _LeerDatosApiRest() {
+			string sDir = "", sIni, sSeccion, sTmpIni = "";
+			SalFile.GetCurrentDirectory(ref sDir);
+			sIni = sDir + "\\wserp30.ini";
+			sSeccion = "API_" + SalNumber.ToStrX(nIdApiRest, 0L);
+			SalFile.GetProfileString(sSeccion, "PerfilSoftware", "", ref sAPI_PerfilSoftware, sIni);
+			bPerfilSoftware_ERP = Sal.StrUpperX(sAPI_PerfilSoftware) == "ERP";
+			bPerfilSoftware_SEG = Sal.StrUpperX(sAPI_PerfilSoftware) == "SEG";
+			SalFile.GetProfileString(sSeccion, "EntornoProduccion", "N", ref sTmpIni, sIni);
+			bEntornoProduccion = Sal.StrUpperX(sTmpIni) == "S";
+			SalFile.GetProfileString(sSeccion, "URLBase", "", ref sAPI_url_base, sIni);
+			SalFile.GetProfileString(sSeccion, "Erp_DataSource", "", ref sErp_DataSource, sIni);
+			SalFile.GetProfileString(sSeccion, "Erp_UsuarioBBDD", "", ref sErp_UsuarioBBDD, sIni);
+			SalFile.GetProfileString(sSeccion, "Erp_UsuarioBBDD_API", "", ref sErp_UsuarioBBDD_API, sIni);
+			SalFile.GetProfileString(sSeccion, "Conta_DataSource", "", ref sConta_DataSource, sIni);
+			SalFile.GetProfileString(sSeccion, "Conta_UsuarioBBDD", "", ref sConta_UsuarioBBDD, sIni);
+			SalFile.GetProfileString(sSeccion, "Conta_UsuarioBBDD_API", "", ref sConta_UsuarioBBDD_API, sIni);
+			SalFile.GetProfileString(sSeccion, "Conta_EMPCOD", "", ref sConta_EMPCOD, sIni);
+			SalFile.GetProfileString(sSeccion, "DirDocumentos", "", ref sTmpIni, sIni);
+			sDirDocumentos = sDir + "\\" + sTmpIni;
+			SalFile.GetProfileString(sSeccion, "DirDescargas", "", ref sTmpIni, sIni);
+			sDirDescargas = sDir + "\\" + sTmpIni;
+			SetIdProceso();
+			SetFechaPeticion();
+			b.ccLogger.Set_InfoProceso(sSeccion + " " + strIdProceso);
+			return TransaccionWS_DynamicIniciar();
+		}
+		// Opens a session on a data source named in the settings; the server and port come from
+		// the [BaseDatos] section of wserp30.ini.
+		public virtual bool _CrearSesion(ref SalConnection phSession, string psDataSource, string psUsuarioBBDD) {
+			ConnectionContext ctx = new ConnectionContext(this);
+			string sPuerto = "";
+			ctx.sDir = ""; ctx.sBBDD_SERV_REV = ""; ctx.sBBDD_USER_REV = ""; ctx.sErrorConfigBBDD = "";
+			ctx.sDataSource = psDataSource;
+			ctx.sUsuarioBBDD = psUsuarioBBDD;
+			SalFile.GetCurrentDirectory(ref ctx.sDir);
+			SalFile.GetProfileString("BaseDatos", "Servidor", "127.0.0.1", ref ctx.sBBDD_SERV_REV, ctx.sDir + "\\wserp30.ini");
+			SalFile.GetProfileString("BaseDatos", "Puerto", "5432", ref sPuerto, ctx.sDir + "\\wserp30.ini");
+			if (ctx.sDataSource == "" || ctx.sUsuarioBBDD == "") {
+				ctx.sErrorConfigBBDD = "Falta configurar la base de datos de la API " + SalNumber.ToStrX(nIdApiRest, 0L);
+			}
+			else {
+				ctx.sCadenaConex = "Host=" + ctx.sBBDD_SERV_REV + ";Port=" + sPuerto + ";Database=" + ctx.sDataSource + ";Username=" + ctx.sUsuarioBBDD;
+				try {
+					if (Sql.CreateSession(ref phSession, ctx.sCadenaConex)) {
+						return true;
+					}
+				}
+				catch (SalSqlException e) {
+					ctx.sErrorConfigBBDD = e.Message;
+				}
+			}
+			b.ccLogger.SaveToLogWS("No se puede conectar a " + ctx.sDataSource + " " + ctx.sErrorConfigBBDD);
+			ccWSI__Meta.AddDetails("99998", "No se puede conectar a la base de datos " + ctx.sDataSource, 1);
+			TransaccionCancelar();
+			return false;
+		}
+		public virtual bool _ConectaHandle(SalConnection phSession, ref SqlHandle hSqlTmp) {
+			SessionContext ctx = new SessionContext(this);
+			ctx.phSession = phSession;
+			ctx.hSqlTmp = hSqlTmp;
+			if (!Sql.ConnectUsingSession(ctx.phSession, ref ctx.hSqlTmp)) {
+				return false;
+			}
+			hSqlTmp = ctx.hSqlTmp;
+			_GetSqlHandleB(hSqlTmp);
+			return true;
+		}
+		public virtual bool ConectaHandleErp(ref SqlHandle phSqlTmp) {
+			return _ConectaHandle(hSesionErp, ref phSqlTmp);
+		}
+		public virtual bool ConectaHandleConta(ref SqlHandle phSqlTmp) {
+			return _ConectaHandle(hSesionConta, ref phSqlTmp);
+		}
+		public virtual bool ConectaHandleDyn(ref SqlHandle phSqlTmp) {
+			return _ConectaHandle(hSesionDyn, ref phSqlTmp);
+		}
+		public virtual SalDecimal TransaccionWS_DynamicIniciar() {
+			string sDir = "", sDataSource = "", sUsuarioBBDD = "";
+			SalFile.GetCurrentDirectory(ref sDir);
+			SalFile.GetProfileString("API_" + SalNumber.ToStrX(nIdApiRest, 0L), "Dyn_DataSource", "", ref sDataSource, sDir + "\\wserp30.ini");
+			SalFile.GetProfileString("API_" + SalNumber.ToStrX(nIdApiRest, 0L), "Dyn_UsuarioBBDD", "", ref sUsuarioBBDD, sDir + "\\wserp30.ini");
+			if (!_CrearSesion(ref hSesionDyn, sDataSource, sUsuarioBBDD)) {
+				return 0;
+			}
+			bSessionDynamicAbierta = true;
+			bTransaccionDynamic = true;
+			return ConectaHandleDyn(ref hSqlDynamic) ? 1 : 0;
+		}
+		// Refreshes the last access of the dynamic session and commits the Dyn session.
+		public virtual SalDecimal TransaccionWS_DynamicFinalizar() {
+			EmptyContext ctx = new EmptyContext(this);
+			if (!bSessionDynamicAbierta) {
+				return 0;
+			}
+			Sql.PrepareAndExecute(hSqlDynamic, new SqlStatement(true) {
+				SQLStatement = "UPDATE API_SESIONES SET FECHA_ULT_ACCESO = CURRENT_TIMESTAMP WHERE ID_API_REST = :nIdApiRest AND TOKEN = :sTokenDynamic"}, new SalContext(ctx));
+			return _DSSqlCommitSession(hSesionDyn);
+		}
+		public virtual SalDecimal TransaccionWS_ErpIniciar() {
+			if (!_CrearSesion(ref hSesionErp, sErp_DataSource, sErp_UsuarioBBDD)) {
+				return 0;
+			}
+			bTransaccionERP = true;
+			ConectaHandleErp(ref hSql);
+			ConectaHandleErp(ref hSql1);
+			ConectaHandleErp(ref hSql2);
+			ConectaHandleErp(ref hSql3);
+			ConectaHandleErp(ref hSql4);
+			ConectaHandleErp(ref hSql5);
+			return 1;
+		}
+		// Commits unless the request was cancelled, then disconnects the session's handles. The
+		// transaction flag is kept: Finalizar tests it again to free the session.
+		public virtual SalDecimal TransaccionWS_ErpFinalizar() {
+			if (!bTransaccionCancelada) {
+				_DSSqlCommitSession(hSesionErp);
+			}
+			_DesconectaHandles(hSesionErp);
+			return 1;
+		}
+		public virtual SalDecimal TransaccionWS_ContaIniciar() {
+			if (!_CrearSesion(ref hSesionConta, sConta_DataSource, sConta_UsuarioBBDD)) {
+				return 0;
+			}
+			bTransaccionConta = true;
+			ConectaHandleConta(ref hSqlConta);
+			ConectaHandleConta(ref hSqlConta1);
+			return 1;
+		}
+		public virtual SalDecimal TransaccionWS_ContaFinalizar() {
+			if (!bTransaccionCancelada) {
+				_DSSqlCommitSession(hSesionConta);
+			}
+			_DesconectaHandles(hSesionConta);
+			return 1;
+		}
+		void _DesconectaHandles(SalConnection phSession) {
+			SalDecimal nI = 0, nLen = -1;
+			Sal.ArrayGetUpperBound((SalBaseArray)ahSqlB, 1L, ref nLen);
+			for (nI = 0; nI <= nLen; nI = nI + 1) {
+				if (ahSqlB[(int)nI] != null && ReferenceEquals(ahSqlB[(int)nI].Session, phSession)) {
+					Sql.Disconnect(ahSqlB[(int)nI]);
+				}
+			}
+		}
+		// Nonzero when TokenDynamic names a live session of this API in API_SESIONES.
+		public virtual SalDecimal TokenDynamicValidar() {
+			EmptyContext ctx = new EmptyContext(this);
+			nTmp = 0;
+			if (sTokenDynamic == "" || !bSessionDynamicAbierta) {
+				return 0;
+			}
+			Sql.PrepareAndExecute(hSqlDynamic, new SqlStatement(true) {
+				SQLStatement = "SELECT COUNT(*) INTO :nTmp FROM API_SESIONES WHERE ID_API_REST = :nIdApiRest AND TOKEN = :sTokenDynamic AND FECHA_CADUCIDAD > CURRENT_TIMESTAMP"}, new SalContext(ctx));
+			Sql.FetchNext(hSqlDynamic, ref nTmp1, new SalContext(ctx));
+			return nTmp;
+		}
+		// Records the request and its meta details in LOG_API_RECENT / LOG_API_RECENT_D of the Dyn
+		// database and commits it.
+		public virtual SalDecimal GrabarLogApiRecent() {
+			LogApiContext ctx = new LogApiContext(this);
+			if (!bSessionDynamicAbierta) {
+				return 0;
+			}
+			sTmp = cBaseApiService.ServClassName + "." + cBaseApiService.ServOperacion;
+			sTmp1 = ccWSI__Meta.success;
+			Sql.PrepareAndExecute(hSqlDynamic, new SqlStatement(true) {
+				SQLStatement = "SELECT NEXTVAL('SEQ_LOG_API_RECENT') INTO :nRECENCT_C_ID_REG_C FROM dual"}, new SalContext(ctx));
+			Sql.FetchNext(hSqlDynamic, ref ctx.nError, new SalContext(ctx));
+			Sql.PrepareAndExecute(hSqlDynamic, new SqlStatement(true) {
+				SQLStatement = "INSERT INTO LOG_API_RECENT (ID_LOG, ID_API_REST, ID_PROCESO, OPERACION, FECHA, SUCCESS) VALUES (:nRECENCT_C_ID_REG_C, :nIdApiRest, :strIdProceso, :sTmp, :dtFechaPeticion, :sTmp1)"}, new SalContext(ctx));
+			ctx.nIT = -1;
+			Sal.ArrayGetUpperBound((SalBaseArray)ccWSI__Meta.details, 1L, ref ctx.nIT);
+			for (ctx.nI = 0; ctx.nI <= ctx.nIT; ctx.nI = ctx.nI + 1) {
+				Sql.PrepareAndExecute(hSqlDynamic, new SqlStatement(true) {
+					SQLStatement = "INSERT INTO LOG_API_RECENT_D (ID_LOG, N_LINEA, CODE, DESCRIPTION, NIVEL) VALUES (:nRECENCT_C_ID_REG_C, :nI, :ccWSI__Meta.details[nI].code, :ccWSI__Meta.details[nI].description, :ccWSI__Meta.details[nI].level)"}, new SalContext(ctx));
+			}
+			return _DSSqlCommitSession(hSesionDyn);
+		}
+		public virtual SalDecimal DSSqlPrepare(SqlHandle phSql, string psSentenciaSql) {
+			try {
+				return Sql.Prepare(phSql, psSentenciaSql) ? 1 : 0;
+			}
+			catch (SalSqlException e) {
+				return _SqlError(phSql, psSentenciaSql, e);
+			}
+		}
+		// Input binds are read here from the context given to Sql.VarSetup on the handle.
+		public virtual SalDecimal DSSqlExecute(SqlHandle phSql) {
+			try {
+				return Sql.Execute(phSql) ? 1 : 0;
+			}
+			catch (SalSqlException e) {
+				return _SqlError(phSql, "", e);
+			}
+		}
+		SalDecimal _SqlError(SqlHandle phSql, string psSentenciaSql, SalSqlException e) {
+			SqlErrorContext ctx = new SqlErrorContext(this);
+			ctx.phSql = phSql;
+			ctx.sSqlError = psSentenciaSql;
+			ctx.nError = e.nError;
+			ctx.strErrorText = e.Message;
+			b.ccLogger.SaveToLogWS("Error SQL " + SalNumber.ToStrX(ctx.nError, 0L) + ": " + ctx.strErrorText + " " + ctx.sSqlError);
+			ccWSI__Meta.AddDetails(SalNumber.ToStrX(ctx.nError, 0L), ctx.strErrorText, 1);
+			TransaccionCancelar();
+			return 0;
+		}
 		public virtual SalDecimal _GetSqlHandleB(SqlHandle phSql) {
 			SalDecimal nLen;
 			bool bRepeat;

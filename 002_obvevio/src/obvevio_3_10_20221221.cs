@@ -5,14 +5,8 @@ using System.Net.Mail;
 using System.IO.Ports;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;
-using PC;
-using Windows;
 using Gupta.TD.Runtime;
 using Gupta.TD.Runtime.SalSystem;
-using Gupta.TD.Runtime.Wpf.WebServices;
-using Gupta.TD.Runtime.Wpf.Mail;
-using Gupta.TD.Runtime.Wpf.Printing;
-using Gupta.TD.Runtime.Wpf.Computing;
 namespace obvevio {
 // BEGIN WRAPPER CLASSES
 public class MSXML2_IXSLTemplate : Gupta.TD.Runtime.Automation.SalComProxyClass, IMSXML2_IXSLTemplate, Gupta.TD.Runtime.SalSystem.IVarLookupFunClass {

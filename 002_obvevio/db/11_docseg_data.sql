@@ -1,0 +1,14 @@
+-- WSDocSeg sample rows; the stored files are db/documentos/<NOMBRE_INTERNO>.
+INSERT INTO ARCHIVOS_CAT (ID_CATEGORIA, CATEGORIA) VALUES (1, 'Condiciones generales');
+INSERT INTO ARCHIVOS_CAT (ID_CATEGORIA, CATEGORIA) VALUES (2, 'Condiciones particulares');
+INSERT INTO ARCHIVOS_CAT (ID_CATEGORIA, CATEGORIA) VALUES (3, 'Recibos');
+
+INSERT INTO ARCHIVOS (ID_ARCHIVO, DESCRIPCION, NOMBRE, NOMBRE_INTERNO, ID_CATEGORIA, ID_POLIZA)
+  VALUES (101, 'Condiciones generales de la poliza', 'Condiciones generales.pdf', 'DOC0000101.pdf', 1, 1001);
+INSERT INTO ARCHIVOS (ID_ARCHIVO, DESCRIPCION, NOMBRE, NOMBRE_INTERNO, ID_CATEGORIA, ID_POLIZA)
+  VALUES (102, 'Recibo de enero', 'Recibo enero.txt', 'DOC0000102.txt', 3, 1001);
+INSERT INTO ARCHIVOS (ID_ARCHIVO, DESCRIPCION, NOMBRE, NOMBRE_INTERNO, ID_CATEGORIA, ID_POLIZA)
+  VALUES (103, NULL, 'Anexo.txt', 'DOC0000103.txt', 2, 1001);
+-- 347: the document documentourlget gives outside production
+INSERT INTO ARCHIVOS (ID_ARCHIVO, DESCRIPCION, NOMBRE, NOMBRE_INTERNO, ID_CATEGORIA, ID_POLIZA)
+  VALUES (347, 'Condiciones particulares', 'Condiciones particulares.pdf', 'DOC0000347.pdf', 2, 2002);

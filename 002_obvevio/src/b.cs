@@ -1,0 +1,64 @@
+using System;
+using Gupta.TD.Runtime.SalSystem;
+using Gupta.TD.Runtime.Flat;
+
+namespace obvevio
+{
+    /// <summary>
+    /// class obvevio::b
+    /// Global holder of the application: the one logger, the string helper and the DS* functions
+    /// its classes call.
+    /// </summary>
+    public static class b
+    {
+        public static cLogger ccLogger { get { return cLogger.ccLogger; } }
+        public static Ic_FuncStr gcStr = new c_FuncStr();
+
+        /// <summary>
+        /// Appends a condition to a WHERE clause with " AND ".
+        /// </summary>
+        public static SalDecimal DSAND(ref string psWhere, string psCondicion)
+        {
+            psWhere = psWhere + " AND " + psCondicion;
+            return 0;
+        }
+
+        /// <summary>
+        /// Position of a string in an array, -1 when absent.
+        /// </summary>
+        public static SalDecimal DSArrayFindString(SalArray<string> asLista, string psBuscar)
+        {
+            return Vis.ArrayFindString(asLista, psBuscar);
+        }
+
+        /// <summary>
+        /// The date as DD/MM/YYYY, empty for a null date.
+        /// </summary>
+        public static string DSDateToString(SalDate dtFecha)
+        {
+            if (dtFecha.IsNull)
+            {
+                return "";
+            }
+            return DSCeros(SalDate.Day(dtFecha), 2L) + "/" + DSCeros(SalDate.Month(dtFecha), 2L) + "/" + SalNumber.ToStrX(SalDate.Year(dtFecha), 0L);
+        }
+
+        /// <summary>
+        /// The number as text left-padded with zeros to nLon characters.
+        /// </summary>
+        public static string DSCeros(SalDecimal nNum, long nLon)
+        {
+            return gcStr.Rellenar(SalNumber.ToStrX(nNum, 0L), "0", nLon, 0);
+        }
+
+        public static string DSGetDelimitedString(string psCadena, string psInicial, string psFinal)
+        {
+            return gcStr.GetDelimited(psCadena, psInicial, psFinal);
+        }
+
+        public static SalDecimal DSStrToArray(string psStr, ref SalArray<string> asStr, string psSeparador)
+        {
+            return gcStr.ToArray(psStr, ref asStr, psSeparador);
+        }
+    }
+}
