@@ -11,7 +11,7 @@ for dll in tests/*/bin/Release/net48/*.Tests.dll; do
   name=$(basename "$dll" .dll)
   set +e
   if [ "$name" = obvevio.Tests ]; then bash scripts/start.sh > tests/results/start.log 2>&1; fi
-  mono "$RUNNER" "$dll" -noshadow -xml "tests/results/$name.xml"
+  xvfb-run -a mono "$RUNNER" "$dll" -noshadow -xml "tests/results/$name.xml"
   if [ "$name" = obvevio.Tests ]; then bash scripts/stop.sh > /dev/null 2>&1; fi
   set -e
   p=$(grep -o 'passed="[0-9]*"' "tests/results/$name.xml" | head -1 | tr -dc 0-9)

@@ -332,4 +332,16 @@ namespace GalbeRex
 		}
 		#endregion
 	}
+
+	/// <summary>
+	/// OLE control status bits written under MiscStatus by RegisterFunction.
+	/// </summary>
+	public enum OLEMISC
+	{
+		OLEMISC_RECOMPOSEONRESIZE = 0x1,
+		OLEMISC_INSIDEOUT = 0x80,
+		OLEMISC_ACTIVATEWHENVISIBLE = 0x100,
+		OLEMISC_ALWAYSRUN = 0x800,
+		OLEMISC_SETCLIENTSITEFIRST = 0x20000
+	}
 }

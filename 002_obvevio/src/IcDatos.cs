@@ -23,6 +23,17 @@ namespace obvevio
 	public interface IcWD_DocSeg : IcWD_DocSeg_Id { }
 	public interface IcWSI_DocSeg : IcWSI_Master { }
 	public interface IcWSI_DocSegLis : IcWSI_Master { }
+	public interface IcWD_Asegurado : Gupta.TD.Runtime.SalSystem.IVarLookupFunClass { }
+	public interface IcWD_CliCCC : Gupta.TD.Runtime.SalSystem.IVarLookupFunClass { }
+	public interface IcWD_MelretroRiesgoAutonomo : Gupta.TD.Runtime.SalSystem.IVarLookupFunClass { }
+	public interface IcWD_MelretroTarProdAutonomoBase : Gupta.TD.Runtime.SalSystem.IVarLookupFunClass { }
+	public interface IcWD_MelretroTarProdAutonomo : IcWD_MelretroTarProdAutonomoBase { }
+	public interface IcWD_MelretroTarProdAutonomoCot : Gupta.TD.Runtime.SalSystem.IVarLookupFunClass { }
+	public interface IcWD_MelretroTarProdAutonomoFlex : Gupta.TD.Runtime.SalSystem.IVarLookupFunClass { }
+	public interface IcWD_MelretroTarProdAutonomoGar : Gupta.TD.Runtime.SalSystem.IVarLookupFunClass { }
+	public interface IcWD_MelretroTarProdAutonomoPPago : Gupta.TD.Runtime.SalSystem.IVarLookupFunClass { }
+	public interface IcWSI_MelretroRiesgoAutonomo : IcWSI_Master { }
+	public interface IcWSI_MelretroTarProdAutonomo : IcWSI_Master { }
 }
 #pragma warning restore 108
 #pragma warning restore 114

@@ -96,6 +96,30 @@ namespace obvevio
 			return __sal_lvar_ret;
 		}
 
+		// Credentials first; then the session id, the user's data, the token data and the token,
+		// which together fill ccWD_Authsession. Wrong credentials give 000E021 and no token.
+		public virtual cWD_Authsession authsession(ref cBaseApiWS App, string Usuario, string Password, string Token)
+		{
+			cWSI_Authsession_GetAuthSession sal_lvar_GetAuthSession = new cWSI_Authsession_GetAuthSession();
+			cWSI_Authsession_GetUsuarios sal_lvar_GetUsuarios = null;
+			cWSI_Authsession_TokenData sal_lvar_TokenData = new cWSI_Authsession_TokenData();
+			cWSI_Authsession_Token sal_lvar_Token = new cWSI_Authsession_Token();
+			string sal_lvar_sToken = string.Empty;
+			if (!sal_lvar_GetAuthSession.smhObtenerInfoUsuario(ref App,Usuario,Password))
+			{
+				App.ccWSI__Meta.AddDetails("000E021","Usuario o contraseña incorrectos",(SalDecimal)2L);
+				b.ccLogger.SaveToLogWS("000E021 - Usuario o contraseña incorrectos");
+				return this.ccWD_Authsession;
+			}
+			sal_lvar_TokenData.setSession(ref App,Usuario);
+			sal_lvar_GetUsuarios = sal_lvar_GetAuthSession.mrObtenerAuthSession(ref App,sal_lvar_TokenData.getSession(),sal_lvar_GetAuthSession.idapiusuarios);
+			sal_lvar_TokenData.setTokenData(ref App,sal_lvar_GetAuthSession.idapiusuarios,ref sal_lvar_GetUsuarios);
+			sal_lvar_sToken = sal_lvar_Token.createToken(ref sal_lvar_TokenData);
+			this.setAuthData(sal_lvar_TokenData.getSession(),sal_lvar_sToken,ref sal_lvar_TokenData,ref sal_lvar_GetUsuarios);
+			this.updateFechaUltimoAcceso(ref App,sal_lvar_GetAuthSession.idapiusuarios);
+			return this.ccWD_Authsession;
+		}
+
 		private class UpdateFechaUltimoAccesoCtx : SalFunctionContext
 		{
 			public cBaseApiWS App;

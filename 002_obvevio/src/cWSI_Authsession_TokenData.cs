@@ -108,6 +108,49 @@ namespace obvevio
 			return __sal_lvar_ret;
 		}
 
+		// Session of 3600 seconds from now; the payload carries the user's data and the unix
+		// timestamps of both ends.
+		public virtual SalDecimal setTokenData(ref cBaseApiWS App, string idApiUsuarios, ref cWSI_Authsession_GetUsuarios ccWSI_Authsession_GetUsuarios)
+		{
+			this.sessionName = ccWSI_Authsession_GetUsuarios.usuario;
+			this.sessionUserId = idApiUsuarios;
+			this.lapseTime = "3600";
+			this.payload.iat = this.dateTimeToUnixTimestamp(ref App,(SalDate)System.DateTime.Now);
+			this.payload.exp = SalNumber.ToStrX(SalString.ToNumber(this.payload.iat) + SalString.ToNumber(this.lapseTime),0L);
+			this.connectionTime = this.unixTimestampToDateTime(ref App,this.payload.iat);
+			this.expirationTime = this.unixTimestampToDateTime(ref App,this.payload.exp);
+			this.payload.uid = ccWSI_Authsession_GetUsuarios.idusuario;
+			this.payload.un = ccWSI_Authsession_GetUsuarios.usuario;
+			this.payload.fn = ccWSI_Authsession_GetUsuarios.nombre;
+			this.payload.ln = ccWSI_Authsession_GetUsuarios.apellidos;
+			this.payload.n = ccWSI_Authsession_GetUsuarios.nombrecompleto;
+			this.payload.cs.id_usuario = ccWSI_Authsession_GetUsuarios.idusuario;
+			this.payload.cs.id_usuario_origen = idApiUsuarios;
+			this.payload.cs.numero_documento = ccWSI_Authsession_GetUsuarios.ndocumento;
+			return (SalDecimal)0;
+		}
+
+		// Inverse of unixTimestampToDateTime, with the same epoch.
+		public virtual string dateTimeToUnixTimestamp(ref cBaseApiWS App, SalDate dtDateTime)
+		{
+			cWSI_Authsession_TokenData.DateTimeToStringCtx sal_fun_ctx;
+			sal_fun_ctx=new cWSI_Authsession_TokenData.DateTimeToStringCtx(this);
+			string __sal_lvar_ret="";
+			sal_fun_ctx.App=App;
+			sal_fun_ctx.dtDateTime=dtDateTime;
+			sal_fun_ctx.sDateTime = this.dateTimeToString(dtDateTime);
+			sal_fun_ctx.sUnixTimestamp = string.Empty;
+			sal_fun_ctx.nIdx = (SalDecimal)0;
+			sal_fun_ctx.sSql = "\r\nSELECT ROUND((\r\n  To_Date(:sDateTime,'DD/MM/YYYY HH24:MI:SS') - To_Date('01/01/1970 01:00:00','DD/MM/YYYY HH24:MI:SS')\r\n) * 24 * 60 * 60) AS unix_timestamp\r\nINTO :sUnixTimestamp\r\nFROM dual\r\n";
+			sal_fun_ctx.App.DSSqlPrepare(sal_fun_ctx.App.hSqlDynamic,sal_fun_ctx.sSql);
+			Sql.VarSetup(sal_fun_ctx.App.hSqlDynamic,new SalContext((IVariableLookup)sal_fun_ctx));
+			sal_fun_ctx.App.DSSqlExecute(sal_fun_ctx.App.hSqlDynamic);
+			Sql.FetchNext(sal_fun_ctx.App.hSqlDynamic,ref sal_fun_ctx.nIdx,new SalContext((IVariableLookup)sal_fun_ctx));
+			__sal_lvar_ret = sal_fun_ctx.sUnixTimestamp;
+			App=sal_fun_ctx.App;
+			return __sal_lvar_ret;
+		}
+
 		private class SetSessionCtx : SalFunctionContext
 		{
 			public cBaseApiWS App;

@@ -101,6 +101,13 @@ namespace obvevio {
 		public SalDate dtElapsedTime;
 		public string sElapsedTime;
 		public string sTotalTime;
+		// Texts of the error in nError, then the errores.txt override of p_Get_InfoExtended.
+		public virtual SalDecimal Get_ErrorInfo() {
+			sError = SqlHandle.GetErrorTextX((long)(decimal)nError);
+			SqlHandle.ErrorText((long)(decimal)nError, 2L, ref sRazon, 1024L, ref nLen);
+			SqlHandle.ErrorText((long)(decimal)nError, 4L, ref sRemedio, 1024L, ref nLen);
+			return p_Get_InfoExtended();
+		}
 		public virtual SalDecimal p_Get_InfoExtended() {
 			string sTmp;
 			SalDecimal nTmp;

@@ -102,7 +102,7 @@ namespace GalbeRex.CrystalNet
         /// <param name="psReport">Informe a cargar normalmente un fichero <c>.rpt</c></param>
         bool ICReport.Ini(string psReport)
         {
-            DebugUtil.DisplayToast("Info", $"BrisaVex version={GetVersion()} sql={Extensions.CrystalReportExtensions.CRSQL}");
+            DebugUtil.DisplayToast("Info", $"BrisaVex version={GetVersion()} sql={Extensions.CrystalReportExtensions.CRSQL}", 15);
 
             if (!System.IO.File.Exists(psReport))
             {

@@ -24,7 +24,7 @@
 //                                           parameters also appear in the main report's lists
 //   formula: Titulo = "Clientes de " + {?pEmpresa}
 //   selection: {CLIENTES.ID} > 0            record selection formula
-//   sort: CLIENTES.NOMBRE ascending         a sort field (ascending | descending)
+//   sort: CLIENTES.NOMBRE ascending         a sort field (ascending | descending), after its table
 //   sqlexpression: Anio = EXTRACT(YEAR FROM "CLIENTES"."ALTA")
 //   sql: SELECT ... FROM ...                the SQL command (default: built from the tables)
 //   pages: 2                                least number of pages the report renders to

@@ -115,7 +115,7 @@ namespace Gupta.TD.Runtime.Database
 				lastTexts[n] = new Entry { Reason = (sqlState != null ? sqlState + ": " : "") + message, Remedy = remedy ?? "" };
 		}
 
-		internal static SalSqlException From(Exception e, string sql)
+		internal static SalSqlException From(Exception e)
 		{
 			var pg = e as PostgresException;
 			if (pg != null)

@@ -16,14 +16,14 @@ namespace Gupta.TD.Runtime.Flat
 	internal sealed class VarLocation
 	{
 		private readonly object owner;
-		private readonly FieldInfo field;
+		private readonly FieldInfo fieldInfo;
 		private readonly SalBaseArray array;
 		private readonly int index;
 
-		internal VarLocation(object owner, FieldInfo field)
+		internal VarLocation(object owner, FieldInfo fieldInfo)
 		{
 			this.owner = owner;
-			this.field = field;
+			this.fieldInfo = fieldInfo;
 		}
 
 		internal VarLocation(SalBaseArray array, int index)
@@ -32,11 +32,11 @@ namespace Gupta.TD.Runtime.Flat
 			this.index = index;
 		}
 
-		internal Type Type { get { return array != null ? array.ElementType : field.FieldType; } }
+		internal Type Type { get { return array != null ? array.ElementType : fieldInfo.FieldType; } }
 
 		internal object Get()
 		{
-			return array != null ? array.GetItem(index) : field.GetValue(field.IsStatic ? null : owner);
+			return array != null ? array.GetItem(index) : fieldInfo.GetValue(fieldInfo.IsStatic ? null : owner);
 		}
 
 		internal void Set(object value)
@@ -45,7 +45,7 @@ namespace Gupta.TD.Runtime.Flat
 			if (array != null)
 				array.SetItem(index, v);
 			else
-				field.SetValue(field.IsStatic ? null : owner, v);
+				fieldInfo.SetValue(fieldInfo.IsStatic ? null : owner, v);
 		}
 	}
 
@@ -172,7 +172,7 @@ namespace Gupta.TD.Runtime.Flat
 			});
 		}
 
-		// Converts a database or formula value to the type of the field it goes into.
+		// Converts a database or formula value to the type of the fieldInfo it goes into.
 		// NULL gives SalDecimal.Null, SalDate.Null, "" or false.
 		internal static object ConvertTo(object value, Type t)
 		{

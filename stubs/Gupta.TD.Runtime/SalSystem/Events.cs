@@ -3,7 +3,7 @@
 // SalMsgUtils.ToDecimal for their message parameters.
 using System;
 
-namespace Gupta.TD.Runtime.Windows
+namespace Gupta.TD.Runtime.SalSystem
 {
 	public class WindowsMsgEventArgs : EventArgs
 	{
@@ -11,22 +11,19 @@ namespace Gupta.TD.Runtime.Windows
 		public IntPtr lParam;
 		public bool Processed;
 	}
-}
 
-namespace Gupta.TD.Runtime.Database
-{
-	public class SqlErrorMsgEventArgs : Gupta.TD.Runtime.Windows.WindowsMsgEventArgs
-	{
-	}
-}
-
-namespace Gupta.TD.Runtime.SalSystem
-{
 	public static class SalMsgUtils
 	{
 		public static SalDecimal ToDecimal(IntPtr p)
 		{
 			return p.ToInt64();
 		}
+	}
+}
+
+namespace Gupta.TD.Runtime.Database
+{
+	public class SqlErrorMsgEventArgs : Gupta.TD.Runtime.SalSystem.WindowsMsgEventArgs
+	{
 	}
 }

@@ -180,7 +180,7 @@ namespace GalbeRex.CrystalNet.Extensions
                                                     }
                                 }
                 };
-                TableLinks tableLinks = new TableLinksClass{
+                CrystalDecisions.ReportAppServer.DataDefModel.TableLinks tableLinks = new TableLinksClass{
                                         new TableLinkClass{
                                                            JoinType = CrTableJoinTypeEnum.crTableJoinTypeInner,
                                                            SourceTableAlias = mt.Groups[1].Value,
@@ -386,7 +386,7 @@ namespace GalbeRex.CrystalNet.Extensions
                                         textRepl = string.Format("Replace({0}, '{1}', '{2}')", textRepl,
                                             formatMatch.Groups[2].Value[c], formatMatch.Groups[3].Value[c]);
                                     }
-                                    field.Syntax = CrFormulaSyntaxEnum.crUsedBaseSyntax;
+                                    field.Syntax = CrFormulaSyntaxEnum.crFormulaSyntaxBasic;
                                     field.Text = textRepl;
                                     success = formula.Check(field) == null;
                                 }
