@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 using System.IO;
 using System.Security.Cryptography;
@@ -41,7 +42,13 @@ namespace obvevio
 
         public virtual cWSI_Authsession_TokenData getDataFromToken(string argToken)
         {
-            return new JavaScriptSerializer().Deserialize<cWSI_Authsession_TokenData>(JWT.Decode(argToken, (System.String) "YOUR_JWT_SECRET"));
+            JavaScriptSerializer js = new JavaScriptSerializer();
+            Dictionary<string, object> dDatos = js.Deserialize<Dictionary<string, object>>(JWT.Decode(argToken, (System.String) "YOUR_JWT_SECRET"));
+            // The __Meta messages written with the data are not read back (their details array
+            // does not deserialise).
+            dDatos.Remove("__Meta");
+            ((Dictionary<string, object>) dDatos["payload"]).Remove("__Meta");
+            return js.ConvertToType<cWSI_Authsession_TokenData>(dDatos);
         }
 
         // Checks the Authorization header of a request: 200 valid, 401 no "Bearer " prefix,

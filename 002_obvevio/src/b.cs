@@ -9,7 +9,7 @@ namespace obvevio
     /// Global holder of the application: the one logger, the string helper and the DS* functions
     /// its classes call.
     /// </summary>
-    public static class b
+    public static partial class b
     {
         public static cLogger ccLogger { get { return cLogger.ccLogger; } }
         public static Ic_FuncStr gcStr = new c_FuncStr();

@@ -322,7 +322,7 @@ namespace obvevio {
 			return vResult;
 		}
 	}
-	public  class cBaseApiWS : Gupta.TD.Runtime.SalSystem.SalFunctionalClass, IcBaseApiWS, Gupta.TD.Runtime.SalSystem.IVarLookupFunClass  {
+	public partial class cBaseApiWS : Gupta.TD.Runtime.SalSystem.SalFunctionalClass, IcBaseApiWS, Gupta.TD.Runtime.SalSystem.IVarLookupFunClass  {
 		 IcBaseApiWS _derived;
 		public SalDecimal nIdApiRest;  
 		public string sTokenDynamic;  

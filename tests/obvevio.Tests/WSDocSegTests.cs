@@ -91,6 +91,21 @@ namespace obvevio.Tests
         }
 
         [Fact]
+        public void documentourlget_ConSesionDinamica_UrlQueDescargaElArchivo()
+        {
+            // outside production the service always serves document 347
+            var d = Cliente.Post("WSDocSeg.asmx/documentourlget", "{\"IdDoc\":\"101\"}", Api, "TokenDynamic: sesion-prueba");
+            Assert.Equal("1", Success(d));
+            var doc = Obj(d["ccWD_DocSeg"]);
+            Assert.Equal("347", doc["IdDoc"]);
+            Assert.Equal("url", doc["TipoFileData"]);
+            var url = (string)doc["FileData"];
+            Assert.StartsWith(Cliente.UrlBase + "descargas/", url);
+            var esperado = File.ReadAllBytes(Path.Combine(Cliente.Sitio, "db", "documentos", "DOC0000347.pdf"));
+            Assert.Equal(esperado, new System.Net.WebClient().DownloadData(url));
+        }
+
+        [Fact]
         public void documentourlget_SinAuthorization_Rechazado1001050()
         {
             var d = Cliente.Post("WSDocSeg.asmx/documentourlget", "{\"IdDoc\":\"347\"}", Api);

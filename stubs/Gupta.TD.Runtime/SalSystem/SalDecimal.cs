@@ -14,6 +14,13 @@ namespace Gupta.TD.Runtime.SalSystem
 
 		public static readonly SalDecimal Null = new SalDecimal(0m, true);
 
+		// A declared parameterless constructor (0, as default) so that ASMX's GenerateScriptType accepts the type.
+		public SalDecimal()
+		{
+			this.value = 0m;
+			this.isNull = false;
+		}
+
 		public SalDecimal(decimal value)
 		{
 			this.value = value;
