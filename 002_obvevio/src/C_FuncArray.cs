@@ -3,14 +3,6 @@ using Gupta.TD.Runtime.SalSystem;
 
 namespace obvevio
 {
-    public interface Ic_FuncArray
-    {
-        SalDecimal Num2D_Get(SalNumericArray<SalDecimal> anNum2D, SalDecimal pnNum);
-        string StrArrayToStr(SalArray<string> asStr, string sSeparador);
-        string NumArrayToStr(SalNumericArray<SalDecimal> anNum, string sSeparador);
-        SalDecimal StrToArrayNum(string psStr, ref SalNumericArray<SalDecimal> anNum, string psSeparador);
-    }
-
     /// <summary>
     /// class obvevio::c_FuncArray
     /// </summary>
@@ -121,6 +113,55 @@ namespace obvevio
             }
             while (true);
             return nTam;
+        }
+
+        /// <summary>
+        /// Every combination of pnGrupo elements of pnEle without repetition, in order, each one a
+        /// comma list in asCmb from index 0: the positions of the elements when pbPunteros, otherwise
+        /// their values. Returns the number of combinations.
+        /// </summary>
+        public virtual SalDecimal Combina_SinRepeticion(SalNumericArray<SalDecimal> pnEle, SalDecimal pnGrupo, SalArray<string> asCmb, bool pbPunteros)
+        {
+            SalNumericArray<SalDecimal> anPos = new SalNumericArray<SalDecimal>(new Bounds(0, 2147483648L));
+            SalDecimal nUBKey = default(SalDecimal);
+            SalDecimal nCmb = default(SalDecimal);
+            SalDecimal i = default(SalDecimal);
+            string sCmb = string.Empty;
+
+            if (Sal.ArrayIsEmpty((SalBaseArray) pnEle) || pnGrupo < 1) {
+                return 0;
+            }
+
+            Sal.ArrayGetUpperBound((SalBaseArray) pnEle, 1, ref nUBKey);
+            if (pnGrupo > nUBKey + 1) {
+                return 0;
+            }
+
+            for (i = 0; i < pnGrupo; i = (SalDecimal) (i + 1)) {
+                anPos[(int) (decimal) i] = i;
+            }
+            do {
+                sCmb = "";
+                for (i = 0; i < pnGrupo; i = (SalDecimal) (i + 1)) {
+                    b.gcStr.Add(ref sCmb, SalNumber.ToStrX(pbPunteros ? anPos[(int) (decimal) i] : pnEle[(int) (decimal) anPos[(int) (decimal) i]], 0), ",");
+                }
+                asCmb[(int) (decimal) nCmb] = sCmb;
+                nCmb = (SalDecimal) (nCmb + 1);
+                // The last position that can still move on advances; the ones after it follow it.
+                i = (SalDecimal) (pnGrupo - 1);
+                while (i >= 0 && anPos[(int) (decimal) i] == nUBKey - (pnGrupo - 1 - i)) {
+                    i = (SalDecimal) (i - 1);
+                }
+                if (i < 0) {
+                    break;
+                }
+                anPos[(int) (decimal) i] = (SalDecimal) (anPos[(int) (decimal) i] + 1);
+                for (i = (SalDecimal) (i + 1); i < pnGrupo; i = (SalDecimal) (i + 1)) {
+                    anPos[(int) (decimal) i] = (SalDecimal) (anPos[(int) (decimal) i - 1] + 1);
+                }
+            }
+            while (true);
+            return nCmb;
         }
         #endregion
     }

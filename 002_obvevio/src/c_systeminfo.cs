@@ -2,11 +2,6 @@ using Gupta.TD.Runtime.SalSystem;
 
 namespace obvevio
 {
-    public interface Ic_SystemInfo
-    {
-        SalDecimal GetWindowsVersion();
-    }
-
     /// <summary>
     /// class obvevio::c_SystemInfo
     /// </summary>

@@ -18,6 +18,7 @@ using System.Text;
 using Gupta.TD.Runtime.Database;
 using Gupta.TD.Runtime.SalSystem;
 using Npgsql;
+using Npgsql.PostgresTypes;
 
 namespace Gupta.TD.Runtime.Flat
 {
@@ -133,7 +134,7 @@ namespace Gupta.TD.Runtime.Flat
 				session.Transaction.Save(Savepoint);
 				try
 				{
-					using (var cmd = new NpgsqlCommand(sql, session.Connection, session.Transaction))
+					using (var cmd = new NpgsqlCommand(sql, session.Connection, session.Transaction) { AllResultTypesAreUnknown = true })
 					using (NpgsqlDataReader reader = cmd.ExecuteReader())
 					{
 						do
@@ -167,15 +168,49 @@ namespace Gupta.TD.Runtime.Flat
 			return true;
 		}
 
+		// Columns are read as text (so that types of extensions, such as orafce's varchar2, can be
+		// read too) and turned into values by their PostgreSQL type.
 		private static object ReadValue(NpgsqlDataReader reader, int i)
 		{
-			try
+			string text = reader.GetString(i);
+			PostgresType type = reader.GetPostgresType(i);
+			var domain = type as PostgresDomainType;
+			if (domain != null)
+				type = domain.BaseType;
+			decimal d;
+			DateTime dt;
+			switch (type.InternalName)
 			{
-				return reader.GetValue(i);
-			}
-			catch (Exception e) when (e is InvalidCastException || e is NotSupportedException)
-			{
-				return reader.GetFieldValue<string>(i);
+				case "int2":
+				case "int4":
+				case "int8":
+				case "oid":
+				case "numeric":
+				case "float4":
+				case "float8":
+					if (decimal.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+						return d;
+					return text;
+				case "bool":
+					return text == "t" || text == "true";
+				case "date":
+				case "timestamp":
+				case "timestamptz":
+					if (DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out dt)
+						|| DateTime.TryParse(text, CultureInfo.GetCultureInfo("es-ES"), DateTimeStyles.AllowWhiteSpaces, out dt))
+						return dt;
+					return text;
+				case "bytea":
+					if (text.StartsWith("\\x", StringComparison.Ordinal))
+					{
+						var bytes = new byte[(text.Length - 2) / 2];
+						for (int k = 0; k < bytes.Length; k++)
+							bytes[k] = byte.Parse(text.Substring(2 + 2 * k, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+						return bytes;
+					}
+					return text;
+				default:
+					return text;
 			}
 		}
 
