@@ -1393,5 +1393,459 @@ WHERE ID_RAMO_CIA = :nID_RAMO_CIA ";
 			App.DSQLClose(ref App.hSql2);
 			return retVal;
 		}
+		
+		/// <summary>
+		/// Works out the sums, checks, rates and premiums of every line (only the totals when
+		/// bSoloTotales), then the totals of ccPOL_NT: net premium and consortium of the included
+		/// lines, taxes and first receipt. Returns the net premium.
+		/// </summary>
+		public virtual SalDecimal CalcularFormulas(bool bSoloTotales)
+		{
+			TotalesContext ctx = new TotalesContext(this);
+			SalDecimal nBaseIPS = (decimal)0;
+			SalDecimal nBaseLEA = (decimal)0;
+			ctx.bSoloTotales = bSoloTotales;
+			ctx.nContador = (decimal)0;
+			
+			// The template's settings, which Inicio reads into ccPOL_NT, rule the tax step.
+			nFRACC_PRIMAS = ccPOL_NT.nFRACC_PRIMAS;
+			nIMPUESTOS_LINEA = ccPOL_NT.nIMPUESTOS_LINEA;
+			
+			if (!ctx.bSoloTotales)
+			{
+				// Sums first, in template order, so that a formula finds the sums of the lines it names.
+				ctx.nContador = 0;
+				while (ctx.nContador < nN_LINEAS)
+				{
+					CalculaSumaAseg(ctx.nContador);
+					ctx.nContador = ctx.nContador + 1;
+				}
+				ctx.nContador = 0;
+				while (ctx.nContador < nN_LINEAS)
+				{
+					SumaAsegMinimaMaxima(ctx.nContador);
+					Valida(ctx.nContador);
+					fGetPrima(ctx.nContador);
+					ctx.nContador = ctx.nContador + 1;
+				}
+			}
+			
+			ValidaCCS();
+			
+			ccPOL_NT.nPRIMA_CALC = 0;
+			ccPOL_NT.nDESCUENTO = 0;
+			ccPOL_NT.nPRIMA = 0;
+			ccPOL_NT.nPRIMA_CONS = 0;
+			ctx.nContador = 0;
+			while (ctx.nContador < nN_LINEAS)
+			{
+				ctx.ccZ = ccPOL_NT_L[(int)ctx.nContador];
+				if (ctx.ccZ.nINCLUIDA != (decimal)0)
+				{
+					ccPOL_NT.nPRIMA_CALC = ccPOL_NT.nPRIMA_CALC + ctx.ccZ.nPRIMA_CALC;
+					ccPOL_NT.nDESCUENTO = ccPOL_NT.nDESCUENTO + ctx.ccZ.nDESCUENTO;
+					ccPOL_NT.nPRIMA = ccPOL_NT.nPRIMA + ctx.ccZ.nPRIMA;
+					ccPOL_NT.nPRIMA_CONS = ccPOL_NT.nPRIMA_CONS + ctx.ccZ.nPRIMA_CONS;
+					if (!(ctx.ccZ.nIPS_NO_APLICABLE > 0))
+					{
+						nBaseIPS = nBaseIPS + ctx.ccZ.nPRIMA;
+					}
+					if (!(ctx.ccZ.nLEA_NO_APLICABLE > 0))
+					{
+						nBaseLEA = nBaseLEA + ctx.ccZ.nPRIMA;
+					}
+				}
+				ctx.nContador = ctx.nContador + 1;
+			}
+			ccPOL_NT.nPRIMA_BASE_IPS = nBaseIPS;
+			ccPOL_NT.nPRIMA_BASE_LEA = nBaseLEA;
+			ccPOL_NT.nRECARGO_FRAC_1 = 0;
+			
+			CalculaImpuestos(ccPOL_NT.nPRIMA, nBaseIPS, nBaseLEA);
+			CalculaPrimerRecibo();
+			ccPOL_NT.nPRIMA_TOTAL = ccPOL_NT.nPRIMA + ccPOL_NT.nR_REC_FRAC_NT + ccPOL_NT.nRECARGO_FRAC_1 + ccPOL_NT.nIMPUESTOS + ccPOL_NT.nPRIMA_CONS;
+			
+			return ccPOL_NT.nPRIMA;
+		}
+		
+		/// <summary>
+		/// The line's sum insured: its SUMA_ASEG_CALC formula when it has one, the template's sum
+		/// when the sum is fixed or the line is not asked and has none. An asked line left
+		/// without a sum is not taken.
+		/// </summary>
+		public virtual SalDecimal CalculaSumaAseg(SalDecimal nIndice)
+		{
+			SumaAsegIncluidaContext ctx = new SumaAsegIncluidaContext(this);
+			ctx.nIndice = nIndice;
+			ctx.nSuma = ccPOL_NT_L[(int)ctx.nIndice].nSUMA_ASEG;
+			ctx.sSumaAux = SalString.TrimX(ccPOL_NT_L[(int)ctx.nIndice].sSUMA_ASEG_L);
+			ctx.nINCLUIDA = ccPOL_NT_L[(int)ctx.nIndice].nINCLUIDA;
+			
+			if (ccPOL_NT_L[(int)ctx.nIndice].sSUMA_ASEG_CALC != string.Empty)
+			{
+				ctx.nSuma = SumaAsegCalc(ctx.nIndice);
+				ccPOL_NT_L[(int)ctx.nIndice].nSUMA_ASEG_CALC_V = ctx.nSuma;
+			}
+			else if (ctx.sSumaAux != string.Empty && (ccPOL_NT_L[(int)ctx.nIndice].nSUMA_ASEG_FIJA == 1 || (!(ctx.nSuma > 0) && !(ccPOL_NT_L[(int)ctx.nIndice].nPREGUNTAR > 0))))
+			{
+				ctx.nSuma = SalString.ToNumber(ctx.sSumaAux);
+			}
+			ccPOL_NT_L[(int)ctx.nIndice].nSUMA_ASEG = ctx.nSuma;
+			
+			if (ctx.nINCLUIDA != (decimal)0 && ccPOL_NT_L[(int)ctx.nIndice].nPREGUNTAR > 0 && !(ctx.nSuma > 0))
+			{
+				ccPOL_NT_L[(int)ctx.nIndice].nINCLUIDA = (decimal)0;
+				ccPOL_NT_L[(int)ctx.nIndice].nVALOR_SI_NO = (decimal)0;
+				ccPOL_NT_L[(int)ctx.nIndice].lsOBSERVACIONES = "No";
+			}
+			return ctx.nSuma;
+		}
+		
+		/// <summary>
+		/// Checks an included line's sum against its minimum, maximum and list of allowed values.
+		/// Returns 1 when it passes; otherwise 0, with the reason in sErrorStr (bErrorDatos).
+		/// </summary>
+		public virtual SalDecimal Valida(SalDecimal nIndice)
+		{
+			SalDecimal nContador = (decimal)0;
+			cSQL_POL_NT_L ccL = ccPOL_NT_L[(int)nIndice];
+			
+			if (ccL.nINCLUIDA == (decimal)0)
+			{
+				return 1;
+			}
+			if (ccL.nSUMA_ASEG_MIN > 0 && ccL.nSUMA_ASEG < ccL.nSUMA_ASEG_MIN)
+			{
+				_fError(ccL.sCONCEPTO + ": la suma asegurada " + SalNumber.ToStrX(ccL.nSUMA_ASEG, 2) + " es inferior a la mínima " + SalNumber.ToStrX(ccL.nSUMA_ASEG_MIN, 2));
+				return 0;
+			}
+			if (ccL.nSUMA_ASEG_MAX > 0 && ccL.nSUMA_ASEG > ccL.nSUMA_ASEG_MAX)
+			{
+				_fError(ccL.sCONCEPTO + ": la suma asegurada " + SalNumber.ToStrX(ccL.nSUMA_ASEG, 2) + " es superior a la máxima " + SalNumber.ToStrX(ccL.nSUMA_ASEG_MAX, 2));
+				return 0;
+			}
+			if (ccL.nLV_CUANTOS > 0)
+			{
+				while (nContador < ccL.nLV_CUANTOS)
+				{
+					if (SalString.ToNumber(ccL.asLV_SUMA_ASEGURADA[(int)nContador]) == ccL.nSUMA_ASEG)
+					{
+						return 1;
+					}
+					nContador = nContador + 1;
+				}
+				_fError(ccL.sCONCEPTO + ": la suma asegurada " + SalNumber.ToStrX(ccL.nSUMA_ASEG, 2) + " no es un valor permitido (" + ccL.sLISTA_VALORES + ")");
+				return 0;
+			}
+			return 1;
+		}
+		
+		/// <summary>
+		/// The line's rate, by SEL_TASA: 3 the tariff by scope and category (fGetTasaTarifa), 2 the
+		/// rate table ID_TBL_TASA_CAB (TblFindTasa), otherwise the template's TASA. Stored in nTASA.
+		/// </summary>
+		public virtual SalDecimal fGetTasa(SalDecimal nIndice)
+		{
+			TasaPrimaContext ctx = new TasaPrimaContext(this);
+			ctx.nIndice = nIndice;
+			ctx.nSEL_TASA = ccPOL_NT_L[(int)ctx.nIndice].nSEL_TASA;
+			ctx.nTASA = ccPOL_NT_L[(int)ctx.nIndice].nTASA;
+			
+			if (ctx.nSEL_TASA == 3)
+			{
+				fGetTasaTarifa(ctx.nIndice);
+				ctx.nTASA = ccPOL_NT_L[(int)ctx.nIndice].nTASA;
+			}
+			else if (ctx.nSEL_TASA == 2)
+			{
+				ctx.bOk = bErrorDatos;
+				bErrorDatos = false;
+				ctx.nTASA = TblFindTasa(ccPOL_NT_L[(int)ctx.nIndice].nID_TBL_TASA_CAB, dtFECHA_NACIM_ASEG, dtFECHA_EFECTO, dtFECHA_EFECTO, ccPOL_NT_L[(int)ctx.nIndice].nTBL_TASA_T_PAR, ccPOL_NT_L[(int)ctx.nIndice].nSUMA_ASEG, 0, nID_CIA_GRP_R, nAMBITO_COBERTURA, nVOL_FACT, nN_EMP);
+				ccPOL_NT_L[(int)ctx.nIndice].bErrorEnElCalculoTasa = bErrorDatos;
+				ccPOL_NT_L[(int)ctx.nIndice].sErrorEnElCalculoTasa = bErrorDatos ? sErrorStr : string.Empty;
+				bErrorDatos = bErrorDatos || ctx.bOk;
+				ccPOL_NT_L[(int)ctx.nIndice].nPRIMA_MINIMA = nPRIMA_MINIMA;
+				ccPOL_NT_L[(int)ctx.nIndice].nPRIMA_MAXIMA = nPRIMA_MAXIMA;
+				ccPOL_NT_L[(int)ctx.nIndice].nTASA = ctx.nTASA;
+			}
+			return ctx.nTASA;
+		}
+		
+		/// <summary>
+		/// The line's premium: 0 when not included; PRIMA_FIJA when set; the premium table
+		/// ID_TBL_PRIMA_CAB when set; otherwise sum × rate, the rate per mille when FORMATO_TASA
+		/// is 1 and per cent otherwise. Then the line discounts, the minimum premium, and the
+		/// consortium (CCS) on CONSORCIO lines: TASA_CONS per mille of the sum, or per cent of the
+		/// premium when CCS_TIPO is 2. False when the rate could not be found.
+		/// </summary>
+		public virtual bool fGetPrima(SalDecimal nIndice)
+		{
+			PrimaTarifaContext ctx = new PrimaTarifaContext(this);
+			ctx.nIndice = nIndice;
+			ctx.nPRIMA = (decimal)0;
+			ctx.bOk = true;
+			cSQL_POL_NT_L ccL = ccPOL_NT_L[(int)ctx.nIndice];
+			
+			ccL.nPRIMA_CALC = 0;
+			ccL.nDESC_LINEA = 0;
+			ccL.nDESC_LINEA2 = 0;
+			ccL.nDESCUENTO = 0;
+			ccL.nPRIMA = 0;
+			ccL.nPRIMA_CONS = 0;
+			if (ccL.nINCLUIDA == (decimal)0)
+			{
+				return ctx.bOk;
+			}
+			
+			if (ccL.nPRIMA_FIJA > 0)
+			{
+				ctx.nPRIMA = ccL.nPRIMA_FIJA;
+			}
+			else if (ccL.nID_TBL_PRIMA_CAB > 0)
+			{
+				ctx.bOk = bErrorDatos;
+				bErrorDatos = false;
+				ctx.nPRIMA = TblFindTasa(ccL.nID_TBL_PRIMA_CAB, dtFECHA_NACIM_ASEG, dtFECHA_EFECTO, dtFECHA_EFECTO, ccL.nTBL_PRIMA_T_PAR, ccL.nSUMA_ASEG, 0, nID_CIA_GRP_R, nAMBITO_COBERTURA, nVOL_FACT, nN_EMP);
+				ccL.bErrorEnElCalculoTasa = bErrorDatos;
+				ccL.sErrorEnElCalculoTasa = bErrorDatos ? sErrorStr : string.Empty;
+				bErrorDatos = bErrorDatos || ctx.bOk;
+				ccL.nPRIMA_MINIMA = nPRIMA_MINIMA;
+				ccL.nPRIMA_MAXIMA = nPRIMA_MAXIMA;
+			}
+			else
+			{
+				ctx.nTASA = fGetTasa(ctx.nIndice);
+				ctx.nPRIMA = ccL.nSUMA_ASEG * ctx.nTASA / (ccL.nFORMATO_TASA == 1 ? 1000 : 100);
+			}
+			ctx.bOk = !ccL.bErrorEnElCalculoTasa;
+			
+			ccL.nPRIMA_CALC = b.DSRoundDecimal(ctx.nPRIMA, 2);
+			ccL.nDESC_LINEA = b.DSRoundDecimal(ccL.nPRIMA_CALC * ccL.nP_DESC_LINEA / 100, 2);
+			ccL.nDESC_LINEA2 = b.DSRoundDecimal((ccL.nPRIMA_CALC - ccL.nDESC_LINEA) * ccL.nP_DESC_LINEA2 / 100, 2);
+			ccL.nDESCUENTO = ccL.nDESC_LINEA + ccL.nDESC_LINEA2;
+			ccL.nPRIMA = ccL.nPRIMA_CALC - ccL.nDESCUENTO;
+			if (ccL.nPRIMA_MINIMA > 0 && ccL.nPRIMA < ccL.nPRIMA_MINIMA)
+			{
+				ccL.nPRIMA = ccL.nPRIMA_MINIMA;
+			}
+			if (ccL.nPRIMA_MAXIMA > 0 && ccL.nPRIMA > ccL.nPRIMA_MAXIMA)
+			{
+				ccL.nPRIMA = ccL.nPRIMA_MAXIMA;
+			}
+			
+			if (ccL.nCONSORCIO == 1)
+			{
+				if (ccL.nCCS_TIPO == 2)
+				{
+					ccL.nPRIMA_CONS = b.DSRoundDecimal(ccL.nPRIMA * ccL.nTASA_CONS / 100, 2);
+				}
+				else
+				{
+					ccL.nPRIMA_CONS = b.DSRoundDecimal(ccL.nSUMA_ASEG * ccL.nTASA_CONS / 1000, 2);
+				}
+			}
+			return ctx.bOk;
+		}
+		
+		/// <summary>
+		/// The value of rate table pnID_TBLAUX (TBL_AUX header, TBL_AUX_L bands) for the band whose
+		/// VALOR_DESDE is the highest not above the key. The header's PARAMETROS names the key: 0
+		/// the age at pdtFechaRefEdad (actuarial when TIPO_EDAD is 1, else completed years), 1 the
+		/// turnover, 2 the employees, 3 the sum insured. Leaves the header's minimum and maximum
+		/// premium in nPRIMA_MINIMA/nPRIMA_MAXIMA. No band gives 0 and an error (_fError).
+		/// </summary>
+		public virtual SalDecimal TblFindTasa(SalDecimal pnID_TBLAUX, SalDate pdtFechaNac, SalDate pdtFechaRefEdad, SalDate pdtFechaRefTramo, SalDecimal pnTIPO_CALCULO, SalDecimal pnSUMA_ASEGURADA, SalDecimal pnALTA_RIESGO, SalDecimal pnID_CIA_GRP_R, SalDecimal pnAMBITO, SalDecimal pnVOL_FACT, SalDecimal pnN_EMP)
+		{
+			TablaAuxContext ctx = new TablaAuxContext(this);
+			ctx.pnID_TBLAUX = pnID_TBLAUX;
+			ctx.pdtFechaNac = pdtFechaNac;
+			ctx.pdtFechaRefEdad = pdtFechaRefEdad;
+			ctx.pdtFechaRefTramo = pdtFechaRefTramo;
+			ctx.pnTIPO_CALCULO = pnTIPO_CALCULO;
+			ctx.pnSUMA_ASEGURADA = pnSUMA_ASEGURADA;
+			ctx.pnALTA_RIESGO = pnALTA_RIESGO;
+			ctx.pnID_CIA_GRP_R = pnID_CIA_GRP_R;
+			ctx.pnAMBITO = pnAMBITO;
+			ctx.pnVOL_FACT = pnVOL_FACT;
+			ctx.pnN_EMP = pnN_EMP;
+			ctx.nID_TBLAUX = (decimal)0;
+			ctx.sNOMBRE = string.Empty;
+			ctx.nRESULTADO = (decimal)0;
+			nPRIMA_MINIMA = 0;
+			nPRIMA_MAXIMA = 0;
+			
+			ctx.sSql = @"SELECT ID, NOMBRE, TIPO_EDAD, TIPO_PRIMA, FORMATO, PARAMETROS, PRIMA_MINIMA, PRIMA_MAXIMA
+FROM TBL_AUX
+INTO :nID_TBLAUX, :sNOMBRE, :nTIPO_EDAD, :nTIPO_PRIMA, :nFORMATO, :nPARAMETROS, :nPRIMA_MINIMA, :nPRIMA_MAXIMA
+WHERE ID = :pnID_TBLAUX ";
+			App.DSSqlPrepare(App.hSql, ctx.sSql);
+			Sql.VarSetup(App.hSql, new SalContext(ctx));
+			App.DSSqlExecute(App.hSql);
+			Sql.FetchNext(App.hSql, ref ctx.nInd, new SalContext(ctx));
+			if (ctx.nInd == 1)
+			{
+				_fError("No existe la tabla de tasas " + SalNumber.ToStrX(ctx.pnID_TBLAUX, 0));
+				return 0;
+			}
+			
+			if (nPARAMETROS == 1)
+			{
+				ctx.sCampo = "facturación";
+				ctx.nVALOR_EDAD = ctx.pnVOL_FACT;
+			}
+			else if (nPARAMETROS == 2)
+			{
+				ctx.sCampo = "empleados";
+				ctx.nVALOR_EDAD = ctx.pnN_EMP;
+			}
+			else if (nPARAMETROS == 3)
+			{
+				ctx.sCampo = "suma asegurada";
+				ctx.nVALOR_EDAD = ctx.pnSUMA_ASEGURADA;
+			}
+			else
+			{
+				ctx.sCampo = "edad";
+				if (ctx.nTIPO_EDAD == 1)
+				{
+					nEDAD = EdadActuarial(ctx.pdtFechaNac, ctx.pdtFechaRefEdad);
+				}
+				else
+				{
+					nEDAD = _fEdadReal(ctx.pdtFechaNac, ctx.pdtFechaRefEdad);
+				}
+				ctx.nVALOR_EDAD = nEDAD;
+			}
+			
+			ctx.sSql = @"SELECT RESULTADO
+FROM TBL_AUX_L
+INTO :nRESULTADO
+WHERE ID_TBLAUX = :nID_TBLAUX AND VALOR_DESDE <= :nVALOR_EDAD
+ORDER BY VALOR_DESDE DESC ";
+			App.DSSqlPrepare(App.hSql, ctx.sSql);
+			Sql.VarSetup(App.hSql, new SalContext(ctx));
+			App.DSSqlExecute(App.hSql);
+			Sql.FetchNext(App.hSql, ref ctx.nInd, new SalContext(ctx));
+			if (ctx.nInd == 1)
+			{
+				ctx.sMsg = "No hay tasa en la tabla " + ctx.sNOMBRE + " para " + ctx.sCampo + " " + SalNumber.ToStrX(ctx.nVALOR_EDAD, 0);
+				_fError(ctx.sMsg);
+				return 0;
+			}
+			return ctx.nRESULTADO;
+		}
+		
+		/// <summary>
+		/// Tariffs product nID_RAMO_CIA for an insured born on pdtFechaNacimiento from
+		/// pdtFechaEfectoPoliza with the template's own lines, and returns the net premium.
+		/// </summary>
+		public virtual SalDecimal CalculaPrimaPorProducto(SalDecimal nID_RAMO_CIA, SalDate pdtFechaNacimiento, SalDate pdtFechaEfectoPoliza)
+		{
+			return CalculaPrimaContratacion(nID_RAMO_CIA, pdtFechaNacimiento, pdtFechaEfectoPoliza, new SalArray<cWD_TarMelretroAmp>(new Bounds(0, 2147483648)));
+		}
+		
+		/// <summary>
+		/// Tariffs product nID_RAMO_CIA afresh with the extensions pAmpliaciones (Inicio, then
+		/// CalcularFormulas) for the period in nID_PERIODO_PAGO, and returns the net premium.
+		/// </summary>
+		public virtual SalDecimal CalculaPrimaContratacion(SalDecimal nID_RAMO_CIA, SalDate pdtFechaNacimiento, SalDate pdtFechaEfectoPoliza, SalArray<cWD_TarMelretroAmp> pAmpliaciones)
+		{
+			dtFECHA_NACIM_ASEG = pdtFechaNacimiento;
+			dtFECHA_EFECTO = pdtFechaEfectoPoliza;
+			bErrorDatos = false;
+			sErrorStr = string.Empty;
+			ccPOL_NT = new cSQL_POL_NT();
+			Sal.ArraySetUpperBound(ccPOL_NT_L, 1, -1);
+			Inicio(nID_RAMO_CIA, pAmpliaciones);
+			return CalcularFormulas(false);
+		}
+		
+		/// <summary>
+		/// Evaluates the formula columns (*_F) of the guarantees in psTABLA_GARANTIAS of one premium
+		/// note (pnID_POLIZA, pnID_NT), with each #ALIAS# replaced by the sum of that line in
+		/// psTABLA_NT_L, and stores each result in its value column. Returns the rows done.
+		/// </summary>
+		public virtual SalDecimal FormulasGarantias(string psTABLA_NT_L, string psTABLA_GARANTIAS, SalDecimal pnID_POLIZA, SalDecimal pnID_ASEG, SalDecimal pnID_PAT, SalDecimal pnID_AUTO, SalDecimal pnID_GRUPO_ASEG, SalDecimal pnID_NT)
+		{
+			GarantiasContext ctx = new GarantiasContext(this);
+			SalArray<string> asALIAS = new SalArray<string>(new Bounds(0, 2147483648));
+			SalNumericArray<SalDecimal> anSUMA = new SalNumericArray<SalDecimal>(new Bounds(0, 2147483648));
+			SalArray<string> asCampo = new SalArray<string>(new Bounds(0, 5));
+			SalArray<string> asFormula = new SalArray<string>(new Bounds(0, 5));
+			SalDecimal nFilas = (decimal)0;
+			SalDecimal nCampo = (decimal)0;
+			SalDecimal nInd = (decimal)0;
+			ctx.psTABLA_NT_L = psTABLA_NT_L;
+			ctx.psTABLA_GARANTIAS = psTABLA_GARANTIAS;
+			ctx.pnID_POLIZA = pnID_POLIZA;
+			ctx.pnID_ASEG = pnID_ASEG;
+			ctx.pnID_PAT = pnID_PAT;
+			ctx.pnID_AUTO = pnID_AUTO;
+			ctx.pnID_GRUPO_ASEG = pnID_GRUPO_ASEG;
+			ctx.pnID_NT = pnID_NT;
+			if (!EsNombreTabla(ctx.psTABLA_NT_L) || !EsNombreTabla(ctx.psTABLA_GARANTIAS))
+			{
+				return 0;
+			}
+			
+			// The sums of the premium note's lines, by alias.
+			App.DSSqlPrepare(App.hSql1, "SELECT ALIAS, SUMA_ASEG_CALC_V FROM " + ctx.psTABLA_NT_L + " INTO :sALIAS, :nSUMA_ASEGURADA WHERE ID_NT = :pnID_NT ");
+			Sql.VarSetup(App.hSql1, new SalContext(ctx));
+			App.DSSqlExecute(App.hSql1);
+			ctx.nContador = 0;
+			while (Sql.FetchNext(App.hSql1, ref nInd, new SalContext(ctx)) && nInd != 1)
+			{
+				asALIAS[(int)ctx.nContador] = ctx.sALIAS;
+				anSUMA[(int)ctx.nContador] = ctx.nSUMA_ASEGURADA;
+				ctx.nContador = ctx.nContador + 1;
+			}
+			
+			asCampo[0] = "SUMA_ASEGURADA";
+			asCampo[1] = "COBERTURA";
+			asCampo[2] = "COBERTURA_ANUAL";
+			asCampo[3] = "COB_POR_DIA_BAJA";
+			asCampo[4] = "COBERTURA_D_BAJA";
+			asCampo[5] = "FRANQUICIA";
+			App.DSSqlPrepare(App.hSql2, @"SELECT ID, SUMA_ASEGURADA_F, COBERTURA_F, COBERTURA_ANUAL_F, COB_POR_DIA_BAJA_F, COBERTURA_D_BAJA_F, FRANQUICIA_F
+FROM " + ctx.psTABLA_GARANTIAS + @"
+INTO :nID_POL_GARANTIA, :sSUMA_ASEGURADA_F, :sCOBERTURA_F, :sCOBERTURA_ANUAL_F, :sCOB_POR_DIA_BAJA_F, :sCOBERTURA_D_BAJA_F, :sFRANQUICIA_F
+WHERE ID_POLIZA = :pnID_POLIZA AND ID_NT = :pnID_NT ");
+			Sql.VarSetup(App.hSql2, new SalContext(ctx));
+			App.DSSqlExecute(App.hSql2);
+			while (Sql.FetchNext(App.hSql2, ref nInd, new SalContext(ctx)) && nInd != 1)
+			{
+				asFormula[0] = ctx.sSUMA_ASEGURADA_F;
+				asFormula[1] = ctx.sCOBERTURA_F;
+				asFormula[2] = ctx.sCOBERTURA_ANUAL_F;
+				asFormula[3] = ctx.sCOB_POR_DIA_BAJA_F;
+				asFormula[4] = ctx.sCOBERTURA_D_BAJA_F;
+				asFormula[5] = ctx.sFRANQUICIA_F;
+				for (nCampo = 0; nCampo <= 5; nCampo = nCampo + 1)
+				{
+					if (SalString.TrimX(asFormula[(int)nCampo]) == string.Empty)
+					{
+						continue;
+					}
+					ctx.sSET = asFormula[(int)nCampo];
+					for (ctx.nORDEN = 0; ctx.nORDEN < ctx.nContador; ctx.nORDEN = ctx.nORDEN + 1)
+					{
+						ctx.sSET = SalString.VisStrSubstitute(ctx.sSET, "#" + asALIAS[(int)ctx.nORDEN] + "#", SalNumber.ToStrX(anSUMA[(int)ctx.nORDEN], 2));
+					}
+					ctx.sSET = SalString.VisStrSubstitute(ctx.sSET, ",", ".");
+					ctx.sSET = SalString.VisStrSubstitute(ctx.sSET, ";", ",");
+					cCompileAndEvaluate ccCompileAndEvaluate = new cCompileAndEvaluate();
+					ccCompileAndEvaluate.bInhibitErrors = true;
+					ccCompileAndEvaluate.strContext = Sal.SalContextCurrent(new SalContext(ctx));
+					ctx.nSuma = (decimal)0;
+					ccCompileAndEvaluate.Evaluate("Set nSuma = " + ctx.sSET);
+					ctx.sUPDATE = "UPDATE " + ctx.psTABLA_GARANTIAS + " SET " + asCampo[(int)nCampo] + " = :nSuma WHERE ID = :nID_POL_GARANTIA ";
+					App.DSSqlPrepare(App.hSql, ctx.sUPDATE);
+					Sql.VarSetup(App.hSql, new SalContext(ctx));
+					App.DSSqlExecute(App.hSql);
+				}
+				nFilas = nFilas + 1;
+			}
+			return nFilas;
+		}
 	}
 }

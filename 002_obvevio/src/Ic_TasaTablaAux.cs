@@ -25,4 +25,10 @@ namespace obvevio {
         SalDecimal _fError( string psError);
     }
 
+    /// <summary>
+    /// Marker contract of cWD_PeriodosPago.
+    /// </summary>
+    public interface IcWD_PeriodosPago : IVarLookupFunClass {
+    }
+
 }

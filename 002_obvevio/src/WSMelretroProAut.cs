@@ -51,7 +51,7 @@ namespace obvevio
 
             if(!App.bProcesoCancelado
                 && !App.bProcesoCancelado
-                && !((F.Busqueda(ref App, ref d.ccWD_MelretroTarProdAutonomo)) == 0))
+                && !((F.Cotizar(ref App, ref d.ccWD_MelretroTarProdAutonomo)) == 0))
                 {
 
                 }
@@ -90,9 +90,9 @@ namespace obvevio
                 // without that object fails here.
                 cLogger.ccLogger.SaveToLogWS("d: " + d.ccWD_MelretroRiesgoAutonomo.IdCotizacion);
 
-                // AltaContratacion is reached only when initialisation did not cancel the request.
+                // Contratacion is reached only when initialisation did not cancel the request.
                 if(!App.bProcesoCancelado
-                    && !((F.AltaContratacion(ref App, ref d.ccWD_MelretroRiesgoAutonomo)) == 0))
+                    && !((F.Contratacion(ref App, ref d.ccWD_MelretroRiesgoAutonomo)) == 0))
                     {
 
                     }

@@ -60,5 +60,42 @@ namespace obvevio
         {
             return gcStr.ToArray(psStr, ref asStr, psSeparador);
         }
+
+        /// <summary>
+        /// The application object of the request being served (set by whoever owns it).
+        /// </summary>
+        public static cBaseApiWS App;
+
+        /// <summary>
+        /// The number rounded to nDecimales places, halves away from zero.
+        /// </summary>
+        public static SalDecimal DSRoundDecimal(SalDecimal nNum, int nDecimales)
+        {
+            if (nNum == SalDecimal.Null)
+            {
+                return nNum;
+            }
+            return Math.Round((decimal)nNum, nDecimales, MidpointRounding.AwayFromZero);
+        }
+
+        /// <summary>
+        /// The integer part of the number (truncated towards zero).
+        /// </summary>
+        public static SalDecimal DSInt(SalDecimal nNum)
+        {
+            if (nNum == SalDecimal.Null)
+            {
+                return nNum;
+            }
+            return decimal.Truncate((decimal)nNum);
+        }
+
+        /// <summary>
+        /// Commits the transaction of the session the handle is connected to; 1 when done.
+        /// </summary>
+        public static SalDecimal DSCommit(Gupta.TD.Runtime.Database.SqlHandle phSql)
+        {
+            return (phSql != null && Sql.CommitSession(phSql.Session)) ? 1 : 0;
+        }
     }
 }

@@ -59,6 +59,22 @@ namespace obvevio
 			return Exec;
 		}
 		/// <summary>
+		/// Evaluates psExpresion in the context already held in strContext (the caller's when empty).
+		/// </summary>
+		public virtual SalDecimal Evaluate( string psExpresion )
+		{
+			sExpresion = psExpresion;
+			return _derived.Exec();
+		}
+		/// <summary>
+		/// Evaluates psExpresion in the context psContext.
+		/// </summary>
+		public virtual SalDecimal EvaluateContext( string psContext , string psExpresion )
+		{
+			strContext = psContext;
+			return _derived.Evaluate( psExpresion );
+		}
+		/// <summary>
 		/// Returns a string whose buffer length is set to nMAX_ELEM, which is 254.
 		/// </summary>
 		public virtual string Get_Error( SalDecimal pnErrorNum )

@@ -7,8 +7,8 @@ namespace obvevio
 {
 	/// <summary>
 	/// Wraps one Crystal report object, holds the WHERE conditions and FROM/JOIN text built up for
-	/// it, and logs it and its subreports on to the database. Members that use oReport assume it
-	/// has been assigned first, because it starts null.
+	/// it, and logs it and its subreports on to the database. Members that use oReport need Ini
+	/// first, which assigns it.
 	/// </summary>
 	public class cReport : Gupta.TD.Runtime.SalSystem.SalFunctionalClass, IcReport, Gupta.TD.Runtime.SalSystem.IVarLookupFunClass
 	{
@@ -26,9 +26,13 @@ namespace obvevio
 		public string sCondicionWhere = string.Empty;
 		public string sSQL_INNER_JOIN = string.Empty;
 		/// <summary>
-		/// Kept beside oReport, which is assigned separately.
+		/// The report object oReport points to once Ini has run.
 		/// </summary>
 		public GalbeRex.CrystalNet.CReport oCrystalReport = new GalbeRex.CrystalNet.CReport();
+		/// <summary>
+		/// The report's own SQL, read by Ini; p_ChangeSQL builds on it and ResetSQL restores it.
+		/// </summary>
+		public string sSQL_Report = string.Empty;
 #endregion
 
 #region Funcion_local
@@ -56,6 +60,22 @@ namespace obvevio
 		public static string sOdbcDbName = string.Empty;
 		public static string sOdbcUser = string.Empty;
 		public static string sOdbcPassword = string.Empty;
+
+		/// <summary>
+		/// Opens the report file psReport.
+		/// </summary>
+		public virtual bool Ini(string psReport)
+		{
+			bool result = false;
+			this.oReport = this.oCrystalReport;
+			this.sReport = psReport;
+			result = this.oReport.Ini(psReport);
+			if (result)
+			{
+				this.sSQL_Report = this.LeerSql();
+			} // if
+			return result;
+		} // Ini
 
 		public virtual bool CambiarOrden(string psName, Gupta.TD.Runtime.SalSystem.SalDecimal pnSortFieldN, Gupta.TD.Runtime.SalSystem.SalDecimal bAscending)
 		{
@@ -210,6 +230,58 @@ namespace obvevio
 			return result;
 		} // p_Reset
 
+		/// <summary>
+		/// Applies the joins and conditions built up with Join_Inner, Join_Left and AddCondicion
+		/// to the report's SQL.
+		/// </summary>
+		public virtual bool p_ChangeSQL()
+		{
+			string sSql = string.Empty;
+			return this.p_ChangeSQL_Ex(this.sSQL_INNER_JOIN, this.sCondicionWhere, true, ref sSql);
+		} // p_ChangeSQL
+
+		/// <summary>
+		/// Builds on the report's own SQL: psSql_Inner_Join, when given, replaces its FROM, and
+		/// psCondicionWhere is added to its WHERE with " AND ", before any ORDER BY.
+		/// </summary>
+		public virtual bool p_ChangeSQL_Ex(string psSql_Inner_Join, string psCondicionWhere, bool pbCambiarSqlReport, ref string psSql)
+		{
+			bool result = true;
+			System.Text.RegularExpressions.Match oPartes = System.Text.RegularExpressions.Regex.Match(this.sSQL_Report,
+					@"^(.*?\s)FROM\s(.*?)(?:\sWHERE\s(.*?))?(\sORDER\s+BY\s.*)?$",
+					System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+			string sFrom = psSql_Inner_Join != "" ? psSql_Inner_Join : oPartes.Groups[2].Value;
+			string sWhere = oPartes.Groups[3].Value;
+			if (sWhere != "" && psCondicionWhere != "")
+			{
+				sWhere = sWhere + " AND ";
+			} // if
+			sWhere = sWhere + psCondicionWhere;
+			psSql = oPartes.Success ? oPartes.Groups[1].Value + "FROM " + sFrom + (sWhere != "" ? " WHERE " + sWhere : "") + oPartes.Groups[4].Value : this.sSQL_Report;
+			if (pbCambiarSqlReport)
+			{
+				result = this.CambiarSql(psSql);
+			} // if
+			return result;
+		} // p_ChangeSQL_Ex
+
+		/// <summary>
+		/// Clears the joins and conditions and gives the report back its own SQL.
+		/// </summary>
+		public virtual bool ResetSQL()
+		{
+			this.p_Reset();
+			return this.CambiarSql(this.sSQL_Report);
+		} // ResetSQL
+
+		public virtual bool CambiarSqlSubReport(string psSubReportName, string psQuery)
+		{
+			bool result = false;
+			this.bOk = this.oReport.SetSubreportSql(psSubReportName, psQuery);
+			result = this.bOk;
+			return result;
+		} // CambiarSqlSubReport
+
 		public virtual bool CambiarFormulaSeleccion(string psFormulaSeleccion)
 		{
 			bool result = false;
@@ -358,6 +430,7 @@ namespace obvevio
 			public Gupta.TD.Runtime.SalSystem.SalDecimal nBufferLength;
 			public System.String lsFic;
 			public Gupta.TD.Runtime.SalSystem.SalDate dtFec;
+			public Gupta.TD.Runtime.SalSystem.SalDecimal nID_PDF;
 
 			public AddExtContext(Gupta.TD.Runtime.SalSystem.IVariableLookup pCtx)
 				: base(pCtx)
@@ -393,5 +466,35 @@ namespace obvevio
 			} // if
 			return new Gupta.TD.Runtime.SalSystem.SalDecimal(0);
 		} // p_File_AddExt();
+
+		/// <summary>
+		/// Exports the report to the file in format pnFormato (31 PDF, 21 Excel, 14 Word), adding
+		/// the extension. Returns 1 when the file has been written.
+		/// </summary>
+		public virtual Gupta.TD.Runtime.SalSystem.SalDecimal File_Export(ref System.String psNombreFichero, Gupta.TD.Runtime.SalSystem.SalDecimal pnFormato)
+		{
+			this.p_File_AddExt(ref psNombreFichero, pnFormato);
+			this.oReport.Save(psNombreFichero, System.Convert.ToInt32(pnFormato));
+			return System.IO.File.Exists(psNombreFichero) ? 1 : 0;
+		} // File_Export
+
+		/// <summary>
+		/// Stores an exported file in INFORMES_PDF through App.hSql and commits. Returns its ID_PDF,
+		/// the key File_LoadFromBd reads it back with. The bytes are kept one per character.
+		/// </summary>
+		public virtual Gupta.TD.Runtime.SalSystem.SalDecimal File_SaveToBd(System.String psFile, Gupta.TD.Runtime.SalSystem.SalDecimal pnFormato)
+		{
+			cReport.AddExtContext context = new cReport.AddExtContext(this);
+			context.psFile = psFile;
+			context.pnFormato = pnFormato;
+			this.p_File_AddExt(ref context.psFile, context.pnFormato);
+			context.lsFic = System.IO.File.ReadAllText(context.psFile, System.Text.Encoding.GetEncoding(28591));
+			context.nID_PDF = new c_FuncSql().Calcula_ID_hSql(obvevio.b.App.hSql, "INFORMES_PDF", "ID_PDF", "");
+			SqlStatement PrepareAndExecute_Stmt = new SqlStatement(true);
+			PrepareAndExecute_Stmt.SQLStatement = "INSERT INTO INFORMES_PDF (ID_PDF, PDF, FORMATO_EXPORT) VALUES (:nID_PDF, :lsFic, :pnFormato)";
+			Gupta.TD.Runtime.Flat.Sql.PrepareAndExecute(obvevio.b.App.hSql, PrepareAndExecute_Stmt, new SalContext(context));
+			obvevio.b.DSCommit(obvevio.b.App.hSql);
+			return context.nID_PDF;
+		} // File_SaveToBd
 	}
 }

@@ -80,6 +80,55 @@ namespace obvevio
             public CuentaLisContext(IVariableLookup pCtx) : base(pCtx) { }
         }
 
+        /// <summary>
+        /// Reads the account psCodigo of the table CONCUENTAS (accounting database) into sCodigo and
+        /// sDescripcion. True when it exists.
+        /// </summary>
+        public virtual bool fLeer(string psCodigo)
+        {
+            CuentaContext ctx = new CuentaContext(this);
+            ctx.psCodigo = psCodigo;
+            root.fReset();
+            App.ConectaHandleConta(ref hSql);
+            ctx.sSql = "SELECT " + root.fGet_ListaCampos() + " INTO " + root.fGet_ListaVars("") + " FROM CONCUENTAS WHERE CODIGO = :psCodigo";
+            App.DSSqlPrepare(hSql, ctx.sSql);
+            Sql.VarSetup(hSql, new SalContext(ctx));
+            App.DSSqlExecute(hSql);
+            Sql.FetchNext(hSql, ref nInd, new SalContext(ctx));
+            return nInd != 1;
+        }
+
+        /// <summary>
+        /// Opens the list of accounts modified on or after psFechaMod (dd/mm/yyyy; every account
+        /// when empty), read one by one with fBusquedaLeerSig.
+        /// </summary>
+        public virtual bool fBusqueda(string psFechaMod)
+        {
+            CuentaLisContext ctx = new CuentaLisContext(this);
+            ctx.psFechaMod = psFechaMod;
+            App.ConectaHandleConta(ref hSql);
+            ctx.sSql = "SELECT " + root.fGet_ListaCampos() + " INTO " + root.fGet_ListaVars("") + " FROM CONCUENTAS";
+            if (ctx.psFechaMod != "")
+            {
+                ctx.dtFechaMod = b.gcStr.StringToDate(ctx.psFechaMod, "dd/MM/yyyy");
+                ctx.sSql = ctx.sSql + " WHERE FECHA_MOD >= :dtFechaMod";
+            }
+            ctx.sSql = ctx.sSql + " ORDER BY CODIGO";
+            App.DSSqlPrepare(hSql, ctx.sSql);
+            Sql.VarSetup(hSql, new SalContext(ctx));
+            return App.DSSqlExecute(hSql) == 1;
+        }
+
+        /// <summary>
+        /// 0 Sin datos, 1 Leido datos
+        /// </summary>
+        public virtual SalDecimal fBusquedaLeerSig()
+        {
+            root.fReset();
+            Sql.FetchNext(hSql, ref nInd, new SalContext(new LocalContext(this)));
+            return nInd == 1 ? 0 : 1;
+        }
+
         #endregion
 
         #region Funciones Locales

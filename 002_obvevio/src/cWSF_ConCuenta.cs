@@ -34,6 +34,42 @@ namespace obvevio
         }
 
         /// <summary>
+        /// Fills ccWD_ConCuentaLis from index 1 with the accounts modified since psFechaMod.
+        /// 0 Sin datos, 1 Leido datos
+        /// </summary>
+        public virtual SalDecimal Busqueda(ref cBaseApiWS App, string psFechaMod)
+        {
+            SalDecimal nLeido = 0;
+            SalDecimal nI = 0;
+            ccSYSARIA_SQL_ConCuentas.Ini(ref App);
+            if (ccSYSARIA_SQL_ConCuentas.fBusqueda(psFechaMod))
+            {
+                while (ccSYSARIA_SQL_ConCuentas.fBusquedaLeerSig() == 1)
+                {
+                    nI = nI + 1;
+                    root._RellenarDat();
+                    ccWD_ConCuentaLis[(int)nI] = ccWD_ConCuenta;
+                    nLeido = 1;
+                }
+            }
+            return nLeido;
+        }
+
+        /// <summary>
+        /// 0 Sin datos, 1 Leido datos
+        /// </summary>
+        public virtual SalDecimal Leer(ref cBaseApiWS App, string psCodigoCuenta)
+        {
+            ccSYSARIA_SQL_ConCuentas.Ini(ref App);
+            if (!ccSYSARIA_SQL_ConCuentas.fLeer(psCodigoCuenta))
+            {
+                return 0;
+            }
+            root._RellenarDat();
+            return 1;
+        }
+
+        /// <summary>
         /// Creates a new account object on every call, so objects filled earlier, for example ones
         /// already added to a list, are not overwritten. The values come from whatever row the SQL
         /// class currently holds.

@@ -37,6 +37,36 @@ namespace obvevio
             root = alternateRoot;
         }
 
+        /// <summary>
+        /// Quotes the request by its Modalidad: "Flexible" gives one quote with the request's own
+        /// sums, "Paquetizado" the three packaged tiers. Another modality, or a request the tariff
+        /// rejects, adds a meta error and cancels the request. Nonzero when quoted.
+        /// </summary>
+        public virtual SalDecimal Cotizar(ref cBaseApiWS App, ref cWD_MelretroTarProdAutonomo pcWD_MelretroTarProdAutonomo)
+        {
+            ccNT.fSetApp(ref App);
+            ccWD_MelretroTarProdAutonomo = pcWD_MelretroTarProdAutonomo;
+            if (pcWD_MelretroTarProdAutonomo.Modalidad == "Flexible")
+            {
+                root._EjemploFlexible(ref pcWD_MelretroTarProdAutonomo);
+            }
+            else if (pcWD_MelretroTarProdAutonomo.Modalidad == "Paquetizado")
+            {
+                root._EjemploPaquetizado(ref pcWD_MelretroTarProdAutonomo);
+            }
+            else
+            {
+                ccNT._fError("Modalidad no válida: " + pcWD_MelretroTarProdAutonomo.Modalidad);
+            }
+            if (ccNT.bErrorDatos)
+            {
+                App.ccWSI__Meta.AddDetails("MELRETRO", ccNT.sErrorStr, 2);
+                App.TransaccionCancelar();
+                return 0;
+            }
+            return App.bProcesoCancelado ? 0 : 1;
+        } // Cotizar
+
         public virtual SalDecimal Leer(ref cBaseApiWS App, string psCodigoCuenta)
         {
             SalDecimal cRetVal = new decimal(0);

@@ -4,7 +4,17 @@ namespace obvevio
     using Gupta.TD.Runtime.Database;
     using Flat = Gupta.TD.Runtime.Flat;
 
-    public class c_FuncDb : SalFunctionalClass, Ic_FuncDb, IVarLookupFunClass
+    /// <summary>
+    /// What c_FuncDb reaches through base: the one application object and the global DS functions.
+    /// </summary>
+    public class c_FuncDbBase : SalFunctionalClass
+    {
+        public cBaseApiWS App { get { return b.App; } }
+        public SalDecimal DSCommit(SqlHandle phSql) { return b.DSCommit(phSql); }
+        public bool DSExisteTabla(string psTabla) { return b.DSExisteTabla(psTabla); }
+    }
+
+    public class c_FuncDb : c_FuncDbBase, Ic_FuncDb, IVarLookupFunClass
     {
         private Ic_FuncDb dj;
         public SalDecimal nInd = new SalDecimal();
@@ -174,12 +184,12 @@ namespace obvevio
                 context.sSql = "SELECT\r\n\t\tU.ALIAS\r\n\tINTO :sUser\r\n\tFROM BASES_DATOS BD, BASES_DATOS_U BDU, USUARIOS U\r\n\tWHERE BDU.ID_BD = BD.ID_BD\r\n\tAND U.ID_USUARIO = BDU.ID_USUARIO\r\n\tAND BD.NOMBRE = :SqlDatabase";
                 // The select runs on the shared dynamic handle so the grant statements on
                 // hSqlLocal do not discard its open result set.
-                SqlHandle hSqlDYNAMIC = base.App.hSqlDYNAMIC;
+                SqlHandle hSqlDYNAMIC = base.App.hSqlDynamic;
                 SqlStatement selectStatement = new SqlStatement(true) {
                     SQLStatement = context.sSql
                 };
                 Flat.Sql.PrepareAndExecute(hSqlDYNAMIC, selectStatement, new SalContext(context));
-                Flat.Sql.FetchNext(base.App.hSqlDYNAMIC, ref context.nInd, new SalContext(context));
+                Flat.Sql.FetchNext(base.App.hSqlDynamic, ref context.nInd, new SalContext(context));
                 // FetchNext sets nInd to 1 when no more rows exist, so this loop issues one grant
                 // per alias and stops after the last row. With no matching rows no grant is
                 // issued.
@@ -201,7 +211,7 @@ namespace obvevio
                     {
                         // A failed fetch is swallowed and the loop keeps going; termination
                         // depends on a later fetch reporting end of data.
-                        Flat.Sql.FetchNext(base.App.hSqlDYNAMIC, ref context.nInd, new SalContext(context), true);
+                        Flat.Sql.FetchNext(base.App.hSqlDynamic, ref context.nInd, new SalContext(context), true);
                         continue;
                     }
                     catch (SalSqlException)
@@ -212,7 +222,7 @@ namespace obvevio
                 base.DSCommit(context.hSqlLocal);
                 // Both handles are committed because the grants ran on hSqlLocal while the select
                 // ran on the dynamic handle.
-                base.DSCommit(base.App.hSqlDYNAMIC);
+                base.DSCommit(base.App.hSqlDynamic);
             }
             if (context.bConectaHandleBD)
             {
@@ -231,7 +241,7 @@ namespace obvevio
             context.sIndex = sIndex;
             // The static hSql is shared by every instance, so concurrent callers would share one
             // cursor; ConectaHandle is invoked on each call.
-            base.App.ConectaHandle(ref hSql);
+            base.App.ConectaHandleErp(ref hSql);
             SqlHandle hSqlIndice = hSql;
             SqlStatement statement = new SqlStatement(true) {
                 SQLStatement = "SELECT NAME FROM SYSINDEXES WHERE NAME = :sIndex"
@@ -259,7 +269,7 @@ namespace obvevio
             // GetTablasSistema runs first so sSYSTABLES is filled before it is concatenated into
             // the query.
             base.App.GetTablasSistema();
-            base.App.ConectaHandle(ref hSql);
+            base.App.ConectaHandleErp(ref hSql);
             SqlHandle hSqlTabla = hSql;
             SqlStatement statement = new SqlStatement(true) {
                 SQLStatement = "SELECT NAME FROM " + base.App.sSYSTABLES + " WHERE NAME = :sTabla"
@@ -305,7 +315,7 @@ namespace obvevio
             // The application handle is connected on demand and left connected afterwards.
             if (!SqlHandle.IsConnectedHandle(base.App.hSql))
             {
-                base.App.ConectaHandle(ref base.App.hSql);
+                base.App.ConectaHandleErp(ref base.App.hSql);
             }
             context.hSqlLocal = base.App.hSql;
             context.sSql = "Select \tSTATUS\r\n           into :sStatus\r\n   from SYS.ALL_OBJECTS\r\n   where OWNER = :sOwner\r\n    and OBJECT_TYPE = :psType\r\n    and OBJECT_NAME = :psNameObject";
@@ -405,7 +415,7 @@ namespace obvevio
             }
             if (!SqlHandle.IsConnectedHandle(base.App.hSql))
             {
-                base.App.ConectaHandle(ref base.App.hSql);
+                base.App.ConectaHandleErp(ref base.App.hSql);
             }
             context.hSqlLocal = base.App.hSql;
             context.sSql = "Select distinct(NAME)\r\n\tfrom SYS.ALL_SOURCE\r\nwhere OWNER = :sOwner\r\nand TYPE = :psTypeSource\r\nand NAME = :psNameSource";
@@ -457,7 +467,7 @@ namespace obvevio
             }
             if (!SqlHandle.IsConnectedHandle(base.App.hSql))
             {
-                base.App.ConectaHandle(ref base.App.hSql);
+                base.App.ConectaHandleErp(ref base.App.hSql);
             }
             context.hSqlLocal = base.App.hSql;
             context.sSql = "Select \tSTATUS\r\n           into :sStatus\r\n   from sys.all_triggers\r\n   where OWNER = :sOwner\r\n    and TRIGGER_NAME = :psNombreTriger";
@@ -515,7 +525,7 @@ namespace obvevio
             }
             if (!SqlHandle.IsConnectedHandle(base.App.hSql))
             {
-                base.App.ConectaHandle(ref base.App.hSql);
+                base.App.ConectaHandleErp(ref base.App.hSql);
             }
             context.hSqlLocal = base.App.hSql;
             context.sSql = "Select\r\n\tVIEW_NAME\r\n   from DBA_VIEWS\r\n   where OWNER = :sOwner\r\n    and VIEW_NAME = :psNombreView ";
@@ -551,6 +561,14 @@ namespace obvevio
         }
 
         /// <summary>
+        /// _pfPermisosUsuarios on the application handle.
+        /// </summary>
+        public virtual SalDecimal fPermisosUsuarios(string psObjeto, string psUsuario, bool pbLopd_PermisosPublic)
+        {
+            return this.dj._pfPermisosUsuarios(psObjeto, psUsuario, new SqlHandle(), pbLopd_PermisosPublic);
+        }
+
+        /// <summary>
         /// Drops the table from the owner's schema only when DSExisteTabla reports it; otherwise
         /// nothing is executed. Always returns 1.
         /// </summary>
@@ -578,7 +596,7 @@ namespace obvevio
                 }
                 if (!SqlHandle.IsConnectedHandle(base.App.hSql))
                 {
-                    base.App.ConectaHandle(ref base.App.hSql);
+                    base.App.ConectaHandleErp(ref base.App.hSql);
                 }
                 context.hSqlLocal = base.App.hSql;
                 context.sSql = "Drop table " + context.sOwner + "." + context.psNombreTabla;
@@ -633,7 +651,7 @@ namespace obvevio
             }
             if (!SqlHandle.IsConnectedHandle(base.App.hSql))
             {
-                base.App.ConectaHandle(ref base.App.hSql);
+                base.App.ConectaHandleErp(ref base.App.hSql);
             }
             context.hSqlLocal = base.App.hSql;
             if (base.DSExisteTabla(context.psNombreTabla))

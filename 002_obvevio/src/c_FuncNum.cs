@@ -57,24 +57,24 @@ public partial class c_FuncNum: SalFunctionalClass, Ic_FuncNum, IVarLookupFunCla
 				nFactor = SalNumber.Power( 10, nPrecision );
 				// Half a unit of the next digit. With precision 2 it is 5/1000=0.005, so direction
 				// 1 turns 1.231 into Round(123.6)=124, giving 1.24.
-				nCuanto = cx.DSDividir( 5, SalNumber.Power( 10, (nPrecision + 1) ) );
+				nCuanto = cx.Dividir( 5, SalNumber.Power( 10, (nPrecision + 1) ) );
 				// Rounds the magnitude and restores the sign at the end, so up and down mean away
 				// from and toward zero.
 				nRealVal = SalNumber.AbsValue( nValor );
 				if(nDireccion == 0 )
 				{
 					nExpromp = SalNumber.Round( (nRealVal * nFactor) );
-					nRetVal = cx.DSDividir( nExpromp, nFactor );
+					nRetVal = cx.Dividir( nExpromp, nFactor );
 				}
 				else if(nDireccion == 1 )
 				{
 					nExpromp = SalNumber.Round( ((nRealVal + nCuanto) * nFactor) );
-					nRetVal = cx.DSDividir( nExpromp, nFactor );
+					nRetVal = cx.Dividir( nExpromp, nFactor );
 				}
 				else if(nDireccion == (-1) )
 				{
 					nExpromp = SalNumber.Round( ((nRealVal - nCuanto) * nFactor) );
-					nRetVal = cx.DSDividir( nExpromp, nFactor );
+					nRetVal = cx.Dividir( nExpromp, nFactor );
 				}
 				if(nValor < 0 )
 				{
@@ -155,7 +155,7 @@ public partial class c_FuncNum: SalFunctionalClass, Ic_FuncNum, IVarLookupFunCla
 		{
 			SalDecimal result = new decimal(0);
 			// A divisor that DSNumberNull reports as null yields 0 instead of a division.
-			if(cx.DSNumberNull( nDivisor ) )
+			if(b.DSNumberNull( nDivisor ) )
 			{
 				result = 0;
 			}
@@ -164,6 +164,16 @@ public partial class c_FuncNum: SalFunctionalClass, Ic_FuncNum, IVarLookupFunCla
 				result = (nDividendo / nDivisor);
 			}
 			return result;
+		}
+
+		public virtual string SalNumberToHex( SalDecimal p_nValue )
+		{
+			return cx.SalNumberToBaseX( p_nValue, 16 );
+		}
+
+		public virtual SalDecimal SalHexToNumber( string p_sHex )
+		{
+			return cx.SalBaseXToNumber( p_sHex, 16 );
 		}
 
 		public virtual string SalNumberToBaseX( SalDecimal nValue,  SalDecimal nBase )
@@ -221,6 +231,12 @@ public partial class c_FuncNum: SalFunctionalClass, Ic_FuncNum, IVarLookupFunCla
 			}
 			nRetVal = nResult;
 			return nRetVal;
+		}
+
+		public virtual SalDecimal SalNumberBitNegation( SalDecimal p_nV )
+		{
+			// The bitwise complement in two's complement, as in SalNumberBitClear: 4 gives -5.
+			return new decimal( ~(long)(decimal)p_nV );
 		}
 
 		public virtual SalDecimal SalNumberBitXor( SalDecimal p_nV1,  SalDecimal p_nV2 )

@@ -85,6 +85,79 @@ namespace obvevio
 			ctx.nID = (SalDecimal) (ctx.nID + 1L);
 			return ctx.nID;
 		}
+		public virtual SalDecimal Calcula_ID_Sequence(string psTabla, string psCampo)
+		{
+			b.App.ConectaHandleErp(ref obvevio.c_FuncSql.hSqlSequence1);
+			return this.root.Calcula_ID_Sequence_hSql(obvevio.c_FuncSql.hSqlSequence1, psTabla, psCampo);
+		}
+		public virtual SalDecimal Calcula_ID_Sequence_hSql(SqlHandle phSql, string psTabla, string psCampo)
+		{
+			return this.root.Calcula_ID_Sequence_Schema_hSql(phSql, b.App.sCURRENT_SCHEMA, psTabla, psCampo);
+		}
+		// Creates the sequence ALIAS_CAMPO in the owner's schema, starting after the highest psCampo
+		// of psTabla, unless it exists. Only the Oracle databases have sequences here.
+		public virtual SalDecimal CrearSecuencia(string psTabla, string psAlias, string psCampo)
+		{
+			SequenceAliasContext ctx = new SequenceAliasContext(this);
+			ctx.psTabla = psTabla;
+			ctx.psAlias = psAlias;
+			ctx.psCampo = psCampo;
+			ctx.sSql = string.Empty;
+			ctx.nID = (SalDecimal) 0;
+			ctx.nEle = (SalDecimal) 0;
+			ctx.nInd = (SalDecimal) 0;
+			if (!(b.App.nBaseDatos == 4L || b.App.nBaseDatos == 28L))
+			{
+				return 0;
+			}
+			ctx.sOwner = b.App.sCURRENT_SCHEMA != "" ? Flat.Sal.StrUpperX(b.App.sCURRENT_SCHEMA) : "SYSADM";
+			ctx.sQName = Flat.Sal.StrUpperX(ctx.psAlias + "_" + ctx.psCampo);
+			b.App.ConectaHandleErp(ref obvevio.c_FuncSql.hSqlSequence3);
+			Flat.Sql.PrepareAndExecute(obvevio.c_FuncSql.hSqlSequence3, new SqlStatement(true) { SQLStatement = "SELECT \t\tSEQUENCE_NAME\r\nFROM \t\tDBA_SEQUENCES\r\nWHERE \t\tSEQUENCE_NAME = :sQName AND SEQUENCE_OWNER = :sOwner" }, new SalContext(ctx));
+			Flat.Sql.FetchNext(obvevio.c_FuncSql.hSqlSequence3, ref ctx.nInd, new SalContext(ctx));
+			if (ctx.nInd == 1L)
+			{
+				ctx.sSql = "SELECT MAX( " + ctx.psCampo + " ) INTO :nID FROM " + ctx.psTabla;
+				Flat.Sql.PrepareAndExecute(obvevio.c_FuncSql.hSqlSequence3, new SqlStatement(true) { SQLStatement = ctx.sSql }, new SalContext(ctx));
+				Flat.Sql.FetchNext(obvevio.c_FuncSql.hSqlSequence3, ref ctx.nInd, new SalContext(ctx));
+				b.DSDefault(ref ctx.nID);
+				ctx.nID = (SalDecimal) (ctx.nID + 1L);
+				ctx.sSql = "CREATE SEQUENCE " + ctx.sOwner + "." + ctx.sQName + " INCREMENT BY 1 START WITH " + SalNumber.ToStrX(ctx.nID, 0L) + "\r\nMAXVALUE 1.0E28 MINVALUE 1 NOCYCLE CACHE 20 ORDER";
+				Flat.Sql.PrepareAndExecute(obvevio.c_FuncSql.hSqlSequence3, new SqlStatement(true) { SQLStatement = ctx.sSql }, new SalContext(ctx));
+			}
+			Flat.Sal.ArrayGetUpperBound(obvevio.c_FuncSql.saSequenceNames3, 1L, ref ctx.nEle);
+			ctx.nEle = (SalDecimal) (ctx.nEle + 1L);
+			obvevio.c_FuncSql.saSequenceNames3[(int) (decimal) ctx.nEle] = ctx.sQName;
+			b.DSCommit(obvevio.c_FuncSql.hSqlSequence3);
+			return 1;
+		}
+		// Next value of the sequence ALIAS_CAMPO (created on first use); elsewhere the highest
+		// psCampo of psTabla plus one.
+		public virtual SalDecimal Calcula_ID_SequenceAliasTabla(string psTabla, string psAlias, string psCampo)
+		{
+			SequenceAlias2Context ctx = new SequenceAlias2Context(this);
+			ctx.psTabla = psTabla;
+			ctx.psAlias = psAlias;
+			ctx.psCampo = psCampo;
+			ctx.nID = (SalDecimal) 0;
+			ctx.nInd = (SalDecimal) 0;
+			if (!(b.App.nBaseDatos == 4L || b.App.nBaseDatos == 28L))
+			{
+				return this.root.Calcula_ID(ctx.psTabla, ctx.psCampo, "");
+			}
+			ctx.sOwner = b.App.sCURRENT_SCHEMA != "" ? Flat.Sal.StrUpperX(b.App.sCURRENT_SCHEMA) : "SYSADM";
+			ctx.sQName = Flat.Sal.StrUpperX(ctx.psAlias + "_" + ctx.psCampo);
+			if (Flat.Vis.ArrayFindString(obvevio.c_FuncSql.saSequenceNames3, ctx.sQName) == -1L)
+			{
+				this.root.CrearSecuencia(ctx.psTabla, ctx.psAlias, ctx.psCampo);
+			}
+			b.App.ConectaHandleErp(ref obvevio.c_FuncSql.hSqlSequence4);
+			ctx.sSql = "SELECT " + ctx.sOwner + "." + ctx.sQName + ".nextval FROM dual INTO :nID";
+			Flat.Sql.PrepareAndExecute(obvevio.c_FuncSql.hSqlSequence4, new SqlStatement(true) { SQLStatement = ctx.sSql }, new SalContext(ctx));
+			Flat.Sql.FetchNext(obvevio.c_FuncSql.hSqlSequence4, ref ctx.nInd, new SalContext(ctx));
+			b.DSCommit(obvevio.c_FuncSql.hSqlSequence4);
+			return ctx.nID;
+		}
 		public virtual SalDecimal Calcula_ID(string psTabla, string psCampo, string psCondicionOpcional)
 		{
 			CalculaIdContext ctx = new CalculaIdContext(this);
@@ -94,7 +167,7 @@ namespace obvevio
 			ctx.sSql = string.Empty;
 			ctx.nID = (SalDecimal) 0;
 			ctx.nInd = (SalDecimal) 0;
-			b.App.ConectaHandle(ref obvevio.c_FuncSql.hSql);
+			b.App.ConectaHandleErp(ref obvevio.c_FuncSql.hSql);
 			ctx.sSql = "SELECT MAX( " + ctx.psCampo + " ) INTO :nID FROM " + ctx.psTabla;
 			if (ctx.psCondicionOpcional != "")
 			{
@@ -132,7 +205,7 @@ namespace obvevio
 			ctx.sCampos = string.Empty;
 			ctx.sTMP = string.Empty;
 			ctx.nInd = (SalDecimal) 0;
-			b.App.ConectaHandle(ref obvevio.c_FuncSql.hSql);
+			b.App.ConectaHandleErp(ref obvevio.c_FuncSql.hSql);
 			Flat.Sql.PrepareAndExecute(obvevio.c_FuncSql.hSql, new SqlStatement(true) { SQLStatement = "SELECT NAME FROM DCC_CAMPOS INTO :sTMP WHERE TBNAME = :psTabla ORDER BY COLNO" }, new SalContext(ctx));
 			Flat.Sql.FetchNext(obvevio.c_FuncSql.hSql, ref ctx.nInd, new SalContext(ctx));
 			while (!(ctx.nInd == 1L))
@@ -157,7 +230,7 @@ namespace obvevio
 			ctx.nId = (SalDecimal) 0;
 			ctx.sListaId = string.Empty;
 			ctx.sSql = string.Empty;
-			b.App.ConectaHandle(ref obvevio.c_FuncSql.hSql);
+			b.App.ConectaHandleErp(ref obvevio.c_FuncSql.hSql);
 			ctx.sSql = "SELECT " + ctx.psCampoClave + " FROM " + ctx.psTabla + " INTO :nId";
 			if (!(ctx.psCondicion == ""))
 			{
@@ -189,7 +262,7 @@ namespace obvevio
 			{
 				return "";
 			}
-			b.App.ConectaHandle(ref obvevio.c_FuncSql.hSql);
+			b.App.ConectaHandleErp(ref obvevio.c_FuncSql.hSql);
 			this.sSql = "Select " + ctx.psCampoSelect + " from " + ctx.psTabla + " Into :sValor\r\n\tWhere " + ctx.psCampoClave + " = " + SalNumber.ToStrX(ctx.pnClave, 0L);
 			Flat.Sql.PrepareAndExecute(obvevio.c_FuncSql.hSql, new SqlStatement(true) { SQLStatement = this.sSql }, new SalContext(ctx));
 			Flat.Sql.FetchNext(obvevio.c_FuncSql.hSql, ref this.nInd, new SalContext(ctx));
@@ -226,6 +299,36 @@ namespace obvevio
 				psTexto = SalString.VisStrSubstitute(psTexto, "ú", "_");
 			}
 			return nReturn;
+		}
+		// Like p_Translate, and the separators (space - . /) are left out of both field and text,
+		// so "B-12.345" finds B12345.
+		public virtual SalDecimal p_Translate_AlfaNum(ref string psCampo, ref string psTexto)
+		{
+			psCampo = "TRANSLATE( " + psCampo + ", 'x -./', 'x' )";
+			psTexto = SalString.VisStrSubstitute(psTexto, " ", "");
+			psTexto = SalString.VisStrSubstitute(psTexto, "-", "");
+			psTexto = SalString.VisStrSubstitute(psTexto, ".", "");
+			psTexto = SalString.VisStrSubstitute(psTexto, "/", "");
+			return this.root.p_Translate(ref psCampo, ref psTexto);
+		}
+		// Condition "campo LIKE '%texto%'" after p_Translate; empty for an empty text.
+		public virtual string StrToSql(string sTexto, string sCampo)
+		{
+			if (sTexto == "")
+			{
+				return "";
+			}
+			this.root.p_Translate(ref sCampo, ref sTexto);
+			return sCampo + " LIKE '%" + sTexto + "%'";
+		}
+		// Condition "campo = 'texto'", the text taken as it is; empty for an empty text.
+		public virtual string StrToSql_NoLike(string sTexto, string sCampo)
+		{
+			if (sTexto == "")
+			{
+				return "";
+			}
+			return sCampo + " = '" + SalString.VisStrSubstitute(sTexto, "'", "''") + "'";
 		}
 		public virtual string GetSqlUpdate(string psCampos, string psVars, string psExcluir)
 		{

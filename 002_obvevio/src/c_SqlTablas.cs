@@ -151,7 +151,7 @@ namespace obvevio
             Ctx.psSql = psSql;
             // The shared static handle is connected before every run, and every instance uses this
             // same handle.
-            b.App.ConectaHandle(ref hSql);
+            b.App.ConectaHandleErp(ref hSql);
             SqlHandle wHANDLE_1 = hSql;
             SqlStatement stmt = new SqlStatement(true);
             stmt.SQLStatement = Ctx.psSql;
@@ -171,6 +171,23 @@ namespace obvevio
             }
             // Always returns 0, whatever was executed or fetched.
             return nRet;
+        }
+
+        /// <summary>
+        /// Reads the first row that matches psWhere into the fields; true when there was one.
+        /// </summary>
+        public virtual bool Sql_Select(string psWhere)
+        {
+            p_SqlExec(this.sqlTablasRoot.p_Sql_Select(psWhere));
+            return nInd != 1;
+        }
+        public virtual SalDecimal Sql_Insert()
+        {
+            return p_SqlExec(this.sqlTablasRoot.p_Sql_Insert());
+        }
+        public virtual SalDecimal Sql_Update(string psWhere)
+        {
+            return p_SqlExec(this.sqlTablasRoot.p_Sql_Update(psWhere));
         }
 
         private class SqlExecContext : SalFunctionContext

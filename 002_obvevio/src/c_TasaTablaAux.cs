@@ -130,6 +130,29 @@ function EdadActuarial
             }
             return nRet;
         }
+        /// <summary>
+        /// The rate of table pnID_TBLAUX for this insured, looked up as cNT.TblFindTasa does (no
+        /// employees key here). The header's minimum and maximum premium land in nPRIMA_MINIMA and
+        /// nPRIMA_MAXIMA; a failure in sErrorStr/bErrorDatos.
+        /// </summary>
+        public virtual SalDecimal TblFindTasa(SalDecimal pnID_TBLAUX, SalDate pdtFechaNac, SalDate pdtFechaRefEdad, SalDate pdtFechaRefTramo,
+                                        SalDecimal pnTIPO_CALCULO, SalDecimal pnSUMA_ASEGURADA, SalDecimal pnALTA_RIESGO, SalDecimal pnID_CIA_GRP_R,
+                                        SalDecimal pnAMBITO, SalDecimal pnVOL_FACT)
+        {
+            cNT ccTabla = new cNT();
+            SalDecimal nRet;
+            ccTabla.Ini(ref App);
+            nRet = ccTabla.TblFindTasa(pnID_TBLAUX, pdtFechaNac, pdtFechaRefEdad, pdtFechaRefTramo, pnTIPO_CALCULO, pnSUMA_ASEGURADA, pnALTA_RIESGO, pnID_CIA_GRP_R, pnAMBITO, pnVOL_FACT, 0);
+            nEDAD = ccTabla.nEDAD;
+            nPARAMETROS = ccTabla.nPARAMETROS;
+            nPRIMA_MINIMA = ccTabla.nPRIMA_MINIMA;
+            nPRIMA_MAXIMA = ccTabla.nPRIMA_MAXIMA;
+            if (ccTabla.bErrorDatos)
+            {
+                _fError(ccTabla.sErrorStr);
+            }
+            return nRet;
+        }
         /* 
 -------------------------------------------------------
 function _fEdadReal

@@ -617,6 +617,27 @@ namespace obvevio {
 			TransaccionCancelar();
 			return 0;
 		}
+		// Commits the ERP transaction so far, unless the request was already cancelled; a commit that
+		// fails cancels the request (bTransaccionCancelada). 1 when committed.
+		public virtual SalDecimal fFinTransaccion() {
+			if (bTransaccionCancelada) {
+				return 0;
+			}
+			try {
+				if (_DSSqlCommitSession(hSesionErp) != 0) {
+					return 1;
+				}
+				TransaccionCancelar();
+				return 0;
+			}
+			catch (SalSqlException e) {
+				return _SqlError(hSql, "COMMIT", e);
+			}
+		}
+		// Disconnects the handle from its session.
+		public virtual SalDecimal DSQLClose(ref SqlHandle phSql) {
+			return Sql.Disconnect(phSql) ? 1 : 0;
+		}
 		public virtual SalDecimal _GetSqlHandleB(SqlHandle phSql) {
 			SalDecimal nLen;
 			bool bRepeat;

@@ -1,13 +1,14 @@
 // Replacement written for this project from its callers in 002_obvevio (not the vendor's runtime):
 // SalDecimal, the SAL number: a decimal with a Null distinct from 0; default(SalDecimal) is 0.
 // Arithmetic treats Null as 0; == and != tell Null apart from 0, the ordering operators treat it as 0.
+// The services name it in [GenerateScriptType]: Mono's ASMX JSON handler accepts it as it is (checked).
 using System;
 using System.Globalization;
 
 namespace Gupta.TD.Runtime.SalSystem
 {
 	[Serializable]
-	public struct SalDecimal : IComparable
+	public struct SalDecimal : IComparable, IConvertible
 	{
 		private readonly decimal value;
 		private readonly bool isNull;
@@ -97,5 +98,24 @@ namespace Gupta.TD.Runtime.SalSystem
 		{
 			return d / 1.000000000000000000000000000000000m;
 		}
+
+		// System.Convert on a SalDecimal (cReport: Convert.ToInt32(nParametro)): its value, Null as 0.
+		TypeCode IConvertible.GetTypeCode() { return TypeCode.Decimal; }
+		bool IConvertible.ToBoolean(IFormatProvider p) { return Value != 0m; }
+		byte IConvertible.ToByte(IFormatProvider p) { return ((IConvertible)Value).ToByte(p); }
+		char IConvertible.ToChar(IFormatProvider p) { return ((IConvertible)Value).ToChar(p); }
+		DateTime IConvertible.ToDateTime(IFormatProvider p) { return ((IConvertible)Value).ToDateTime(p); }
+		decimal IConvertible.ToDecimal(IFormatProvider p) { return Value; }
+		double IConvertible.ToDouble(IFormatProvider p) { return (double)Value; }
+		short IConvertible.ToInt16(IFormatProvider p) { return ((IConvertible)Value).ToInt16(p); }
+		int IConvertible.ToInt32(IFormatProvider p) { return ((IConvertible)Value).ToInt32(p); }
+		long IConvertible.ToInt64(IFormatProvider p) { return ((IConvertible)Value).ToInt64(p); }
+		sbyte IConvertible.ToSByte(IFormatProvider p) { return ((IConvertible)Value).ToSByte(p); }
+		float IConvertible.ToSingle(IFormatProvider p) { return (float)Value; }
+		string IConvertible.ToString(IFormatProvider p) { return ToString(); }
+		object IConvertible.ToType(Type t, IFormatProvider p) { return t == typeof(SalDecimal) ? this : ((IConvertible)Value).ToType(t, p); }
+		ushort IConvertible.ToUInt16(IFormatProvider p) { return ((IConvertible)Value).ToUInt16(p); }
+		uint IConvertible.ToUInt32(IFormatProvider p) { return ((IConvertible)Value).ToUInt32(p); }
+		ulong IConvertible.ToUInt64(IFormatProvider p) { return ((IConvertible)Value).ToUInt64(p); }
 	}
 }
