@@ -48,6 +48,8 @@ namespace obvevio
             cBaseApiService. ServOperacion = psFunctionName ;
 
             App = new cBaseApiWS ( ) ;
+            // The desktop-style helpers (c_FuncSql, c_SqlTablas, cReport) reach the request's App through b.
+            b.App = App ;
 
             cLogger.ccLogger. Ini ( ) ;
             cLogger.ccLogger. SaveToLogWS ( "WSMaster -->> " + cBaseApiService. ServClassName + "-->>" + cBaseApiService. ServOperacion ) ;

@@ -210,7 +210,6 @@ namespace obvevio
 		/// </summary>
 		public virtual SalDecimal GuardaProyecto(ref cWD_MelretroTarProdAutonomo pT, SalDecimal pnID_PRESUP_C)
 		{
-			SalDecimal nContador = (decimal)0;
 			SalDate dtHoy = (SalDate)System.DateTime.Now;
 
 			ccPOL_PRESUP = new cSQL_POL_PRESUP();
@@ -364,8 +363,8 @@ VALUES (:nID_POLIZA, :sN_POLIZA, :nID_PRESUP, :nID_CLIENTE, :nID_RAMO_CIA_CONTRA
 		}
 
 		/// <summary>
-		/// Issues the certificate of the contracted policy: an entry of its documents (ARCHIVOS,
-		/// category 2) that names the policy and its premium.
+		/// Runs after the contract is committed, to issue the policy's certificate. There is no
+		/// certificate to produce yet (no report for it), so nothing is done and 0 is returned.
 		/// </summary>
 		public virtual SalDecimal CreaCertificado(SalDecimal pnID_POLIZA, SalDecimal pnID_RAMO_CIA)
 		{
