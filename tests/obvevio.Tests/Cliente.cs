@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Web.Script.Serialization;
@@ -70,6 +71,16 @@ namespace obvevio.Tests
             if (raiz == null || !(raiz.ContainsKey("d") && raiz["d"] is Dictionary<string, object>))
                 throw new Exception(ruta + ": unexpected answer " + texto);
             return (Dictionary<string, object>)raiz["d"];
+        }
+
+        public static Dictionary<string, object> Obj(object o) { return (Dictionary<string, object>)o; }
+
+        public static string Success(Dictionary<string, object> d) { return (string)Obj(d["__Meta"])["success"]; }
+
+        public static List<string> Codigos(Dictionary<string, object> d)
+        {
+            var detalles = Obj(d["__Meta"])["details"] as object[] ?? new object[0];
+            return detalles.Select(x => (string)Obj(x)["code"]).ToList();
         }
     }
 }

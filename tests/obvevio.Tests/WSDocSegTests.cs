@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Xunit;
+using static obvevio.Tests.Cliente;
 
 namespace obvevio.Tests
 {
@@ -11,15 +12,6 @@ namespace obvevio.Tests
     {
         const string Api = "IdApiRest: 1";
 
-        static Dictionary<string, object> Obj(object o) { return (Dictionary<string, object>)o; }
-
-        static string Success(Dictionary<string, object> d) { return (string)Obj(d["__Meta"])["success"]; }
-
-        static List<string> Codigos(Dictionary<string, object> d)
-        {
-            var detalles = Obj(d["__Meta"])["details"] as object[] ?? new object[0];
-            return detalles.Select(x => (string)Obj(x)["code"]).ToList();
-        }
 
         // documents of the answer by IdDoc (entries without an IdDoc left out)
         static Dictionary<string, Dictionary<string, object>> Documentos(Dictionary<string, object> d)

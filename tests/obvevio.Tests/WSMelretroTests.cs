@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using Xunit;
+using static obvevio.Tests.Cliente;
 
 namespace obvevio.Tests
 {
@@ -15,10 +16,6 @@ namespace obvevio.Tests
     public class WSMelretroTests
     {
         static readonly string[] Cabeceras = { "IdApiRest: 1", "TokenDynamic: sesion-prueba" };
-
-        static Dictionary<string, object> Obj(object o) { return (Dictionary<string, object>)o; }
-
-        static string Success(Dictionary<string, object> d) { return (string)Obj(d["__Meta"])["success"]; }
 
         static string Detalle(Dictionary<string, object> d)
         {

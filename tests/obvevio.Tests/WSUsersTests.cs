@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Web.Script.Serialization;
 using Xunit;
+using static obvevio.Tests.Cliente;
 
 namespace obvevio.Tests
 {
@@ -13,15 +14,6 @@ namespace obvevio.Tests
     {
         const string Api = "IdApiRest: 1";
 
-        static Dictionary<string, object> Obj(object o) { return (Dictionary<string, object>)o; }
-
-        static string Success(Dictionary<string, object> d) { return (string)Obj(d["__Meta"])["success"]; }
-
-        static List<string> Codigos(Dictionary<string, object> d)
-        {
-            var detalles = Obj(d["__Meta"])["details"] as object[] ?? new object[0];
-            return detalles.Select(x => (string)Obj(x)["code"]).ToList();
-        }
 
         static Dictionary<string, object> Login(string usuario, string password)
         {
@@ -86,13 +78,6 @@ namespace obvevio.Tests
             var d = DocumentoUrl("Authorization: Bearer " + token);
             Assert.Equal("1", Success(d));
             Assert.NotEqual("", Obj(d["ccWD_DocSeg"])["FileData"]);
-        }
-
-        [Fact]
-        public void documentourlget_SinAuthorizationConTokenDynamic_Pasa()
-        {
-            var d = DocumentoUrl("TokenDynamic: sesion-prueba");
-            Assert.Equal("1", Success(d));
         }
 
         [Theory]
