@@ -1558,14 +1558,7 @@ WHERE ID_RAMO_CIA = :nID_RAMO_CIA ";
 			}
 			else if (ctx.nSEL_TASA == 2)
 			{
-				ctx.bOk = bErrorDatos;
-				bErrorDatos = false;
-				ctx.nTASA = TblFindTasa(ccPOL_NT_L[(int)ctx.nIndice].nID_TBL_TASA_CAB, dtFECHA_NACIM_ASEG, dtFECHA_EFECTO, dtFECHA_EFECTO, ccPOL_NT_L[(int)ctx.nIndice].nTBL_TASA_T_PAR, ccPOL_NT_L[(int)ctx.nIndice].nSUMA_ASEG, 0, nID_CIA_GRP_R, nAMBITO_COBERTURA, nVOL_FACT, nN_EMP);
-				ccPOL_NT_L[(int)ctx.nIndice].bErrorEnElCalculoTasa = bErrorDatos;
-				ccPOL_NT_L[(int)ctx.nIndice].sErrorEnElCalculoTasa = bErrorDatos ? sErrorStr : string.Empty;
-				bErrorDatos = bErrorDatos || ctx.bOk;
-				ccPOL_NT_L[(int)ctx.nIndice].nPRIMA_MINIMA = nPRIMA_MINIMA;
-				ccPOL_NT_L[(int)ctx.nIndice].nPRIMA_MAXIMA = nPRIMA_MAXIMA;
+				ctx.nTASA = _fTablaLinea(ccPOL_NT_L[(int)ctx.nIndice], ccPOL_NT_L[(int)ctx.nIndice].nID_TBL_TASA_CAB, ccPOL_NT_L[(int)ctx.nIndice].nTBL_TASA_T_PAR);
 				ccPOL_NT_L[(int)ctx.nIndice].nTASA = ctx.nTASA;
 			}
 			return ctx.nTASA;
@@ -1603,14 +1596,7 @@ WHERE ID_RAMO_CIA = :nID_RAMO_CIA ";
 			}
 			else if (ccL.nID_TBL_PRIMA_CAB > 0)
 			{
-				ctx.bOk = bErrorDatos;
-				bErrorDatos = false;
-				ctx.nPRIMA = TblFindTasa(ccL.nID_TBL_PRIMA_CAB, dtFECHA_NACIM_ASEG, dtFECHA_EFECTO, dtFECHA_EFECTO, ccL.nTBL_PRIMA_T_PAR, ccL.nSUMA_ASEG, 0, nID_CIA_GRP_R, nAMBITO_COBERTURA, nVOL_FACT, nN_EMP);
-				ccL.bErrorEnElCalculoTasa = bErrorDatos;
-				ccL.sErrorEnElCalculoTasa = bErrorDatos ? sErrorStr : string.Empty;
-				bErrorDatos = bErrorDatos || ctx.bOk;
-				ccL.nPRIMA_MINIMA = nPRIMA_MINIMA;
-				ccL.nPRIMA_MAXIMA = nPRIMA_MAXIMA;
+				ctx.nPRIMA = _fTablaLinea(ccL, ccL.nID_TBL_PRIMA_CAB, ccL.nTBL_PRIMA_T_PAR);
 			}
 			else
 			{
@@ -1645,6 +1631,24 @@ WHERE ID_RAMO_CIA = :nID_RAMO_CIA ";
 				}
 			}
 			return ctx.bOk;
+		}
+		
+		/// <summary>
+		/// The line's value in the rate table pnID_TBL (TblFindTasa with the line's sum): keeps in
+		/// the line whether that lookup failed and the table's minimum and maximum premium. An
+		/// earlier error of the tariff stays raised.
+		/// </summary>
+		private SalDecimal _fTablaLinea(cSQL_POL_NT_L ccL, SalDecimal pnID_TBL, SalDecimal pnT_PAR)
+		{
+			bool bErrorAnterior = bErrorDatos;
+			bErrorDatos = false;
+			SalDecimal nValor = TblFindTasa(pnID_TBL, dtFECHA_NACIM_ASEG, dtFECHA_EFECTO, dtFECHA_EFECTO, pnT_PAR, ccL.nSUMA_ASEG, 0, nID_CIA_GRP_R, nAMBITO_COBERTURA, nVOL_FACT, nN_EMP);
+			ccL.bErrorEnElCalculoTasa = bErrorDatos;
+			ccL.sErrorEnElCalculoTasa = bErrorDatos ? sErrorStr : string.Empty;
+			bErrorDatos = bErrorDatos || bErrorAnterior;
+			ccL.nPRIMA_MINIMA = nPRIMA_MINIMA;
+			ccL.nPRIMA_MAXIMA = nPRIMA_MAXIMA;
+			return nValor;
 		}
 		
 		/// <summary>

@@ -62,7 +62,7 @@ namespace obvevio
         }
 
         /// <summary>
-        /// The application object of the request being served (set by whoever owns it).
+        /// The application object of the request being served (set by WSMaster.Inicializar).
         /// </summary>
         public static cBaseApiWS App;
 

@@ -213,10 +213,7 @@ namespace obvevio
 			SalDate dtHoy = (SalDate)System.DateTime.Now;
 
 			ccPOL_PRESUP = new cSQL_POL_PRESUP();
-			App.DSSqlPrepare(App.hSql, "SELECT NEXTVAL('SEQ_POL_PRESUP') INTO :ccPOL_PRESUP.nID_PRESUP FROM dual");
-			Sql.VarSetup(App.hSql, new SalContext(this));
-			App.DSSqlExecute(App.hSql);
-			Sql.FetchNext(App.hSql, ref App.nTmp, new SalContext(this));
+			ccPOL_PRESUP.nID_PRESUP = _fSiguienteId("SEQ_POL_PRESUP");
 			nID_PRESUP = ccPOL_PRESUP.nID_PRESUP;
 			sID_POLIZA = SalNumber.ToStrX(nID_PRESUP, 0);
 
@@ -311,10 +308,7 @@ namespace obvevio
 			}
 
 			// Client and account of the insured, who pays.
-			App.DSSqlPrepare(App.hSql, "SELECT NEXTVAL('SEQ_CLIENTES') INTO :nID_CLIENTE FROM dual");
-			Sql.VarSetup(App.hSql, new SalContext(ctx));
-			App.DSSqlExecute(App.hSql);
-			Sql.FetchNext(App.hSql, ref ctx.nInd, new SalContext(ctx));
+			nID_CLIENTE = _fSiguienteId("SEQ_CLIENTES");
 			App.DSSqlPrepare(App.hSql, @"INSERT INTO CLIENTES (ID, NOMBRE, TIPO_NIF, NIF, FECHA_NACIM, AUTONOMO, PROFESION,
   DOMICILIO_AVI, CP_AVI, LOCALIDAD_AVI, PROVINCIA_AVI, TELEFONO_AVI, TEL_MOVIL_AVI, TEL_EMAIL_AVI, BENEFICIARIOS, FECHA_MOD)
 VALUES (:nID_CLIENTE, :ccWD_Contrato.Asegurado.Nombre, :ccWD_Contrato.Asegurado.TipoNif, :ccWD_Contrato.Asegurado.Nif, :dtFECHA_NACIM,
@@ -331,10 +325,7 @@ VALUES (:nID_CLIENTE, :ccWD_Contrato.CuentaCCC.TitularCta, :ccWD_Contrato.Cuenta
 			App.DSSqlExecute(App.hSql);
 
 			// The policy, numbered after its id.
-			App.DSSqlPrepare(App.hSql, "SELECT NEXTVAL('SEQ_POLIZAS') INTO :nID_POLIZA FROM dual");
-			Sql.VarSetup(App.hSql, new SalContext(ctx));
-			App.DSSqlExecute(App.hSql);
-			Sql.FetchNext(App.hSql, ref ctx.nInd, new SalContext(ctx));
+			nID_POLIZA = _fSiguienteId("SEQ_POLIZAS");
 			sID_POLIZA = SalNumber.ToStrX(nID_POLIZA, 0);
 			sN_POLIZA = b.DSCeros(nID_POLIZA, 10);
 			App.DSSqlPrepare(App.hSql, @"INSERT INTO POLIZAS (ID, N_POLIZA, ID_PRESUP, ID_CLIENTE, ID_RAMO_CIA, FECHA_EFECTO, FECHA_VTO, ID_PERIODO_PAGO,
@@ -380,10 +371,7 @@ VALUES (:nID_POLIZA, :sN_POLIZA, :nID_PRESUP, :nID_CLIENTE, :nID_RAMO_CIA_CONTRA
 			SalDecimal nContador = (decimal)0;
 			SalDate dtHoy = (SalDate)System.DateTime.Now;
 
-			App.DSSqlPrepare(App.hSql, "SELECT NEXTVAL('SEQ_POL_NT') INTO :ccPOL_NT.nID FROM dual");
-			Sql.VarSetup(App.hSql, new SalContext(this));
-			App.DSSqlExecute(App.hSql);
-			Sql.FetchNext(App.hSql, ref App.nTmp, new SalContext(this));
+			ccPOL_NT.nID = _fSiguienteId("SEQ_POL_NT");
 			ccPOL_NT.nID_POLIZA = pnID_POLIZA;
 			ccPOL_NT.nORDEN_NT = 1;
 			ccPOL_NT.nID_NT_PLANTILLA = nID_PLANTILLA;
@@ -408,6 +396,29 @@ VALUES (:nID_POLIZA, :sN_POLIZA, :nID_PRESUP, :nID_CLIENTE, :nID_RAMO_CIA_CONTRA
 				App.DSSqlExecute(App.hSql);
 				nContador = nContador + 1;
 			}
+		}
+
+		private class SiguienteIdContext : SalFunctionContext
+		{
+			public SalDecimal nID;
+			public SalDecimal nInd;
+
+			public SiguienteIdContext(IVariableLookup pCtx) : base(pCtx)
+			{
+			}
+		}
+
+		/// <summary>
+		/// The next value of the sequence psSecuencia.
+		/// </summary>
+		private SalDecimal _fSiguienteId(string psSecuencia)
+		{
+			SiguienteIdContext ctx = new SiguienteIdContext(this);
+			App.DSSqlPrepare(App.hSql, "SELECT NEXTVAL('" + psSecuencia + "') INTO :nID FROM dual");
+			Sql.VarSetup(App.hSql, new SalContext(ctx));
+			App.DSSqlExecute(App.hSql);
+			Sql.FetchNext(App.hSql, ref ctx.nInd, new SalContext(ctx));
+			return ctx.nID;
 		}
 
 		/// <summary>
@@ -439,12 +450,7 @@ VALUES (:nID_POLIZA, :sN_POLIZA, :nID_PRESUP, :nID_CLIENTE, :nID_RAMO_CIA_CONTRA
 		/// </summary>
 		private static SalDate _fFecha(string psFecha)
 		{
-			string[] asPartes = (psFecha ?? string.Empty).Trim().Split('/');
-			if (asPartes.Length != 3)
-			{
-				return SalDate.Null;
-			}
-			return SalDate.Construct(SalString.ToNumber(asPartes[2]), SalString.ToNumber(asPartes[1]), SalString.ToNumber(asPartes[0]), 0, 0, 0);
+			return b.gcStr.StringToDate(SalString.TrimX(psFecha ?? string.Empty), "d/M/yyyy");
 		}
 
 		private static SalDate _fHoy()

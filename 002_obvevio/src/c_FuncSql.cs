@@ -117,11 +117,7 @@ namespace obvevio
 			Flat.Sql.FetchNext(obvevio.c_FuncSql.hSqlSequence3, ref ctx.nInd, new SalContext(ctx));
 			if (ctx.nInd == 1L)
 			{
-				ctx.sSql = "SELECT MAX( " + ctx.psCampo + " ) INTO :nID FROM " + ctx.psTabla;
-				Flat.Sql.PrepareAndExecute(obvevio.c_FuncSql.hSqlSequence3, new SqlStatement(true) { SQLStatement = ctx.sSql }, new SalContext(ctx));
-				Flat.Sql.FetchNext(obvevio.c_FuncSql.hSqlSequence3, ref ctx.nInd, new SalContext(ctx));
-				b.DSDefault(ref ctx.nID);
-				ctx.nID = (SalDecimal) (ctx.nID + 1L);
+				ctx.nID = this.root.Calcula_ID_hSql(obvevio.c_FuncSql.hSqlSequence3, ctx.psTabla, ctx.psCampo, "");
 				ctx.sSql = "CREATE SEQUENCE " + ctx.sOwner + "." + ctx.sQName + " INCREMENT BY 1 START WITH " + SalNumber.ToStrX(ctx.nID, 0L) + "\r\nMAXVALUE 1.0E28 MINVALUE 1 NOCYCLE CACHE 20 ORDER";
 				Flat.Sql.PrepareAndExecute(obvevio.c_FuncSql.hSqlSequence3, new SqlStatement(true) { SQLStatement = ctx.sSql }, new SalContext(ctx));
 			}

@@ -272,11 +272,11 @@ namespace obvevio {
 					SalFile.GetProfileString("General", "DirLog", "", ref sDir, sPath + "\\wserp30.ini");
 					SalFile.VisDosMakeAllDir(sPath + "\\" + sDir);
 					sFileName = "wserp30";
-					sFileActual = sPath + "\\" + sDir + sFileName + ".TXT";
+					sFileActual = (sPath + "\\" + sDir + sFileName + ".TXT").Replace('\\', System.IO.Path.DirectorySeparatorChar);
 				}
 				_RotateLogFileByDay();
 				_RotateLogFileBySize();
-				System.IO.File.AppendAllText(sFileActual.Replace('\\', System.IO.Path.DirectorySeparatorChar), System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + sInfoProceso + " " + sLog + System.Environment.NewLine);
+				System.IO.File.AppendAllText(sFileActual, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + sInfoProceso + " " + sLog + System.Environment.NewLine);
 			}
 			return 1;
 		}
@@ -291,7 +291,7 @@ namespace obvevio {
 		}
 		// A log written on an earlier day is rotated before the first line of today.
 		public virtual SalDecimal _RotateLogFileByDay() {
-			System.IO.FileInfo fi = new System.IO.FileInfo(sFileActual.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+			System.IO.FileInfo fi = new System.IO.FileInfo(sFileActual);
 			if (fi.Exists && fi.LastWriteTime.Date < System.DateTime.Today) {
 				_DoLogFileRotation(sFileActual);
 			}
@@ -299,7 +299,7 @@ namespace obvevio {
 		}
 		// A log of more than 10 MB is rotated.
 		public virtual SalDecimal _RotateLogFileBySize() {
-			System.IO.FileInfo fi = new System.IO.FileInfo(sFileActual.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+			System.IO.FileInfo fi = new System.IO.FileInfo(sFileActual);
 			if (fi.Exists && fi.Length > 10485760L) {
 				_DoLogFileRotation(sFileActual);
 			}
