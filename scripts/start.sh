@@ -1,6 +1,7 @@
 #!/bin/bash
-# Starts obvevio on this machine: PostgreSQL 15 (own cluster in .run/pgdata, databases recreated from
-# 002_obvevio/db/*.sql), mono-fastcgi-server4 (cwd 002_obvevio) and nginx in front of it, all on 127.0.0.1.
+# Starts obvevio on this machine: PostgreSQL 15 (own cluster for this checkout, owned by the postgres user in
+# ~postgres/obvevio/<checkout hash>, databases recreated from 002_obvevio/db/*.sql), mono-fastcgi-server4
+# (cwd 002_obvevio) and nginx in front of it, all on 127.0.0.1.
 # Ports and names come from 002_obvevio/wserp30.ini. Safe to run again: it restarts the web host and reloads the data.
 set -e
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
@@ -8,6 +9,9 @@ SITE="$ROOT/002_obvevio"
 INI="$SITE/wserp30.ini"
 RUN="$ROOT/.run"
 PGBIN=/usr/lib/postgresql/15/bin
+# the postgres user cannot enter a private checkout: the cluster and its logs live in its own home, one per checkout
+PGRUN="$(getent passwd postgres | cut -d: -f6)/obvevio/$(printf %s "$ROOT" | md5sum | cut -c1-16)"
+pgsu() { (cd / && su postgres -c "$1"); }
 
 # ini SECTION KEY: value of KEY in [SECTION]
 ini() {
@@ -24,16 +28,12 @@ mkdir -p "$RUN" "$SITE/log" "$SITE/descargas"
 bash "$ROOT/scripts/stop.sh" web > /dev/null 2>&1 || true
 
 # PostgreSQL
-if [ ! -f "$RUN/pgdata/PG_VERSION" ]; then
-  mkdir -p "$RUN/pgdata"
-  chown postgres "$RUN/pgdata"
-  su postgres -c "$PGBIN/initdb -D '$RUN/pgdata' -U postgres -A trust -E UTF8 --locale=C" > "$RUN/initdb.log"
+pgsu "mkdir -p '$PGRUN'"
+if [ ! -f "$PGRUN/pgdata/PG_VERSION" ]; then
+  pgsu "$PGBIN/initdb -D '$PGRUN/pgdata' -U postgres -A trust -E UTF8 --locale=C > '$PGRUN/initdb.log'"
 fi
-chown postgres "$RUN/pgdata"
-touch "$RUN/postgresql.log"
-chown postgres "$RUN/postgresql.log"
-if ! su postgres -c "$PGBIN/pg_ctl -D '$RUN/pgdata' status" > /dev/null 2>&1; then
-  su postgres -c "$PGBIN/pg_ctl -D '$RUN/pgdata' -l '$RUN/postgresql.log' -w \
+if ! pgsu "$PGBIN/pg_ctl -D '$PGRUN/pgdata' status" > /dev/null 2>&1; then
+  pgsu "$PGBIN/pg_ctl -D '$PGRUN/pgdata' -l '$PGRUN/postgresql.log' -w \
     -o \"-p $PGPORT -c listen_addresses=127.0.0.1 -c unix_socket_directories=''\" start" > /dev/null
 fi
 PSQL="env PGOPTIONS=-cclient_min_messages=warning psql -h 127.0.0.1 -p $PGPORT -U postgres -v ON_ERROR_STOP=1 -q"
@@ -70,9 +70,11 @@ MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:12
 echo $! > "$RUN/fastcgi.pid"
 cd "$ROOT"
 
-# nginx: /descargas/ from 002_obvevio/descargas, everything else to the FastCGI server
+# nginx (workers as this user, who can read the checkout): /descargas/ from 002_obvevio/descargas,
+# everything else to the FastCGI server
 mkdir -p "$RUN/nginx"
 cat > "$RUN/nginx.conf" <<EOF
+user $(id -un) $(id -gn);
 worker_processes 1;
 pid $RUN/nginx.pid;
 error_log $RUN/nginx-error.log;

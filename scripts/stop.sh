@@ -14,7 +14,8 @@ if [ -f "$RUN/fastcgi.pid" ]; then
   rm -f "$RUN/fastcgi.pid"
 fi
 [ "$1" = web ] && exit 0
-if [ -f "$RUN/pgdata/postmaster.pid" ]; then
-  su postgres -c "/usr/lib/postgresql/15/bin/pg_ctl -D '$RUN/pgdata' -m fast -w stop" > /dev/null
+PGRUN="$(getent passwd postgres | cut -d: -f6)/obvevio/$(printf %s "$ROOT" | md5sum | cut -c1-16)"
+if [ -f "$PGRUN/pgdata/postmaster.pid" ]; then
+  cd / && su postgres -c "/usr/lib/postgresql/15/bin/pg_ctl -D '$PGRUN/pgdata' -m fast -w stop" > /dev/null
 fi
 exit 0
