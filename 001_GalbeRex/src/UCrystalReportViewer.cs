@@ -82,12 +82,14 @@ namespace GalbeRex
 		}
 
 		/// <summary>
-		/// Clears the report source before disposing the viewer, then drops the field. Any later
-		/// call through the interface then throws on the null field and ends in its catch block,
-		/// which is why those blocks log with ?.
+		/// Clears the report source before disposing the viewer, then drops the field. A second
+		/// Finalize returns false; any other later call through the interface throws on the null
+		/// field and ends in its catch block, which is why those blocks log with ?.
 		/// </summary>
 		bool IUCrystalReportViewer.Finalize()
 		{
+			if (crystalReportViewer == null)
+				return false;
 			crystalReportViewer.ReportSource = null;
 			crystalReportViewer.Dispose();
 			crystalReportViewer = null;
@@ -116,6 +118,7 @@ namespace GalbeRex
 				ctrl = rk.CreateSubKey("Version"); //$NON-NLS-1$
 				ctrl.SetValue("", t.Assembly.GetName().Version.ToString(2)); //$NON-NLS-1$
 				ctrl.Close();
+				rk.Close();
 			}
 			catch (Exception e)
 			{
@@ -218,10 +221,9 @@ namespace GalbeRex
 									if (tb != null)
 									{
 										// A one-pixel height in Fixed size mode collapses the tab
-										// headers. The show argument is not consulted for this
-										// item.
-										tb.ItemSize = new System.Drawing.Size(0, 1);
-										tb.SizeMode = TabSizeMode.Fixed;
+										// headers; showing them restores the default size.
+										tb.ItemSize = show ? System.Drawing.Size.Empty : new System.Drawing.Size(0, 1);
+										tb.SizeMode = show ? TabSizeMode.Normal : TabSizeMode.Fixed;
 									}
 								}
 							}

@@ -33,6 +33,10 @@ namespace GalbeRex.Tests
             Assert.True(r.Fin());
             using (ICReport otro = new CReport())
                 Assert.False(otro.Ini(Path.Combine(dir, "noexiste.rptdef")));
+            // a report without tables has no data source connection
+            File.WriteAllText(Path.Combine(dir, "portada.rptdef"), "title: Portada\n");
+            using (ICReport portada = new CReport())
+                Assert.True(portada.Ini(Path.Combine(dir, "portada.rptdef")));
         }
 
         [Fact]
@@ -122,8 +126,27 @@ namespace GalbeRex.Tests
             Assert.Equal("SELECT \"CLIENTES\".\"ID\", \"CLIENTES\".\"NOMBRE\" FROM \"VENTAS\".\"CLIENTES\" \"CLIENTES\"", r.GetSql());
             Assert.True(r.SetSql("SELECT * FROM CLIENTES WHERE ESTADO = 'B' AND ID > '10' AND NOMBRE LIKE 'A%' ORDER BY NOMBRE"));
             Assert.Equal("{CLIENTES.ESTADO} = 'B' AND {CLIENTES.ID} > 10 AND {CLIENTES.NOMBRE} Like 'A*'", r.GetSelectionFormula());
+            Assert.True(r.SetSql("SELECT * FROM CLIENTES WHERE ID > 10.5 AND NOMBRE NOT LIKE 'A%' AND UPPER(NOMBRE) LIKE 'B%'"));
+            Assert.Equal("{CLIENTES.ID} > 10.5 AND Not({CLIENTES.NOMBRE} Like 'A*') AND UpperCase({CLIENTES.NOMBRE}) Like 'B*'", r.GetSelectionFormula());
             Assert.Equal("SELECT \"PEDIDOS\".\"ID\", \"PEDIDOS\".\"IMPORTE\" FROM \"VENTAS\".\"PEDIDOS\" \"PEDIDOS\"", r.GetSubreportSql("pedidos"));
             Assert.True(r.SetSubreportSql("", "SELECT * FROM PEDIDOS WHERE IMPORTE IN ('1','2')"));
+        }
+
+        [Fact]
+        public void SetSql_PorUbicacion_CadaAliasConColumnasRepetidasTieneSuComando()
+        {
+            string modo = CrystalNet.Extensions.CrystalReportExtensions.CRSQL;
+            CrystalNet.Extensions.CrystalReportExtensions.CRSQL = CrystalNet.Extensions.CrystalReportExtensions.CRSQL_LOCATION;
+            try
+            {
+                Assert.True(r.SetSql("SELECT \"CLIENTES\".\"ID\", \"PROVINCIAS\".\"ID\" from \"CLIENTES\", \"PROVINCIAS\""));
+            }
+            finally
+            {
+                CrystalNet.Extensions.CrystalReportExtensions.CRSQL = modo;
+            }
+            Assert.Equal("CLIENTES", r.GetTableLocation(0));
+            Assert.Equal("PROVINCIAS", r.GetTableLocation(1));
         }
 
         [Fact]
@@ -190,6 +213,8 @@ namespace GalbeRex.Tests
             Assert.True(r.Print(1, 0, 0));
             Assert.Equal(1, r.GetPrintStatus());
             Assert.Equal(2, r.GetPrintedPages());
+            Assert.True(r.Print(1, 2, 2));
+            Assert.Single(new System.Printing.PrintServer().GetPrintQueue(new System.Drawing.Printing.PrinterSettings().PrinterName).LastJob);
         }
 
         [Fact]
@@ -210,6 +235,8 @@ namespace GalbeRex.Tests
             Assert.Equal("CLIENTES=VENTAS.CLIENTES;PROVINCIAS=VENTAS.PROVINCIAS", r.GetProp("tab", ";"));
             Assert.Equal("ServerName=ORCL|DatabaseName=VENTAS", r.GetProp("dsc:servername|databasename", "|"));
             Assert.Contains("Tables=2;", r.GetProp("resumen", ";"));
+            Assert.Contains("Tables=2;", r.GetProp("", ";"));
+            Assert.Equal("VENTAS=Type=CRQE,ServerName=ORCL,DatabaseName=VENTAS,UserID=,Password=", r.GetProp("db", ";"));
             Assert.Null(r.GetLogData("lasterror"));
         }
 

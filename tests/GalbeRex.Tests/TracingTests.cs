@@ -25,6 +25,8 @@ namespace GalbeRex.Tests
             File.Delete(name + ".log");
             Assert.Contains("§DorleVik: hola", log);
             Assert.Contains("fallo de prueba", log);
+            // an assembly that is neither found nor embedded stays a plain "not found"
+            Assert.Throws<FileNotFoundException>(() => System.Reflection.Assembly.Load("GalbeRex.NoExiste"));
         }
     }
 }

@@ -52,9 +52,14 @@ namespace GalbeRex.Tests
 
             Assert.False(r.Fin());
             Assert.True(report.Report.IsLoaded);
+            // the client releases the viewer itself before the handle goes
+            Assert.True(v.Finalize());
             control.Dispose();
             Assert.False(report.Report.IsLoaded);
             Assert.False(v.SetVisible("PrintButton", true));
+            // a report variable already cleared by Close is skipped
+            CrystalDecisions.CrystalReports.Engine.ReportDocument cerrado = null;
+            CReportBase.DelViewer(ref cerrado, v);
         }
     }
 }

@@ -139,7 +139,8 @@ namespace GalbeRex.CrystalNet
             }
 
             // Advertencia de conexiones a varias BD nombradas con el mismo alias: la resolución de nombres de base de datos en Crystal es algo "exótica"
-            string sDB = oReport.DataSourceConnections[0].ServerName;
+            // A report without connections has no database to compare against.
+            string sDB = oReport.DataSourceConnections.Count > 0 ? oReport.DataSourceConnections[0].ServerName : null;
             foreach (IConnectionInfo oDatabaseConnexion in oReport.DataSourceConnections)
             {
                 if (!sDB.Equals(oDatabaseConnexion.ServerName, StringComparison.OrdinalIgnoreCase))
@@ -151,7 +152,7 @@ namespace GalbeRex.CrystalNet
             {
                 foreach (IConnectionInfo oDatabaseConnexion in oReportSubreport.DataSourceConnections)
                 {
-                    if (!sDB.Equals(oDatabaseConnexion.ServerName, StringComparison.OrdinalIgnoreCase))
+                    if (sDB != null && !sDB.Equals(oDatabaseConnexion.ServerName, StringComparison.OrdinalIgnoreCase))
                     {
                         DebugUtil.LogWarning("El subinforme '" + oReportSubreport.Name + "' se conecta a la BD '" + sDB + "' y a la BD '" + oDatabaseConnexion.ServerName + "'", oReport);
                     }
@@ -582,9 +583,9 @@ namespace GalbeRex.CrystalNet
                 }
                 else if (aParam[0].EndsWith("FormatOptions"))
                 {
-                    // A new options object is created only when the type changes. Successive
-                    // property settings of the same type therefore build up on one object.
-                    if (!oExporter.ExportFormatOptions.GetType().Equals(oOptionType))
+                    // A new options object is created when there is none yet or the type changes.
+                    // Successive property settings of the same type therefore build up on one object.
+                    if (!oOptionType.Equals(oExporter.ExportFormatOptions?.GetType()))
                     {
                         oExporter.ExportFormatOptions = (ExportFormatOptions)Activator.CreateInstance(oOptionType);
                     }
@@ -592,7 +593,7 @@ namespace GalbeRex.CrystalNet
                 }
                 else if (aParam[0].EndsWith("DestinationOptions"))
                 {
-                    if (!oExporter.ExportDestinationOptions.GetType().Equals(oOptionType))
+                    if (!oOptionType.Equals(oExporter.ExportDestinationOptions?.GetType()))
                     {
                         oExporter.ExportDestinationOptions = (ExportDestinationOptions)Activator.CreateInstance(oOptionType);
                     }
@@ -817,6 +818,8 @@ namespace GalbeRex.CrystalNet
                         Copies = pnCopyNumber,
                         FromPage = pnPageStart,
                         ToPage = pnPageEnd,
+                        // Pages 0 to 0 print the whole report.
+                        PrintRange = pnPageStart > 0 || pnPageEnd > 0 ? PrintRange.SomePages : PrintRange.AllPages,
                     };
                     PageSettings pgSettings = new PageSettings();
                     PrintLayoutSettings layoutSettings = new PrintLayoutSettings
@@ -875,7 +878,7 @@ namespace GalbeRex.CrystalNet
             // collection. The text after it is an optional list of names, separated by psToken,
             // used as a filter.
             string[] partes = psProperty.ToLower().Split(new[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
-            string sProperty = partes[0];
+            string sProperty = partes.Length > 0 ? partes[0] : "";
 
             // La propiedad se la asigna el DataSourceConnection indicado
             var nameValuePair = new NameValuePair2[] { };
@@ -908,9 +911,9 @@ namespace GalbeRex.CrystalNet
                     nameValuePair = new NameValuePair2[aDatabaseConnexions.Count];
                     for (int i = 0; i < aDatabaseConnexions.Count; i++)
                     {
-                        // Each entry holds the connection's database name, with the whole array of
-                        // basic connection fields as its value.
-                        nameValuePair[i] = new NameValuePair2(aDatabaseConnexions[i].DatabaseName, GetPropDsc(oReport, i, "connection"));
+                        // Each entry holds the connection's database name, with the basic connection
+                        // fields, as Name=Value separated by ',', as its value.
+                        nameValuePair[i] = new NameValuePair2(aDatabaseConnexions[i].DatabaseName, string.Join(",", GetPropDsc(oReport, i, "connection").Select(p => $"{p.Name}={p.Value}")));
                     }
                     break;
                 }
@@ -1019,7 +1022,7 @@ namespace GalbeRex.CrystalNet
             }
 
             // Aplicar filtros
-            aFilter = (partes.Length == 1 || (partes[1] == "*") ? new string[] { } : partes[1].Split(new string[] { psToken }, StringSplitOptions.RemoveEmptyEntries));
+            aFilter = (partes.Length <= 1 || (partes[1] == "*") ? new string[] { } : partes[1].Split(new string[] { psToken }, StringSplitOptions.RemoveEmptyEntries));
             // Filter names are compared without regard to case.
             IEnumerable<string> oProperties = (nameValuePair
                 .Where(oPropF => (aFilter.Length == 0) || (aFilter.Any(oPropA => oPropA.Equals((string)oPropF.Name, StringComparison.OrdinalIgnoreCase))))

@@ -56,7 +56,7 @@ namespace GalbeRex.CrystalNet
         {
             Tuple<List<IUCrystalReportViewer>, bool> visors = null;
             // si es nulo es que ha sido porque ha fallado el create o porque se ha dejado ya destruir el objeto
-            if (instance.TryGetValue(report, out visors))
+            if (report != null && instance.TryGetValue(report, out visors))
             {
                 // Removing a viewer that is not in the list does nothing, but the count check and
                 // logs below still run.
@@ -107,6 +107,7 @@ namespace GalbeRex.CrystalNet
                 // the report unregistered.
                 instance.Remove(report);
                 Destroy(ref report);
+                current.Refresh();
                 long memFree = current.PrivateMemorySize64 >> 20;
                 // The freed amount is shown only when private memory went down, and is left out
                 // when it stayed the same or rose.

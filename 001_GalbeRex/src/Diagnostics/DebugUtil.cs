@@ -87,7 +87,7 @@ namespace GalbeRex.Diagnostics
                     ShowInTaskbar = false,
                     Size = size,
                     StartPosition = Forms.FormStartPosition.Manual,
-                    Location = new System.Drawing.Point(workingArea.Width - size.Width, workingArea.Height - size.Height),
+                    Location = new System.Drawing.Point(workingArea.Right - size.Width, workingArea.Bottom - size.Height),
                     Text = caption,
                     TopLevel = true,
                     TopMost = true,
@@ -101,7 +101,7 @@ namespace GalbeRex.Diagnostics
                 Forms.Timer timer = new Forms.Timer();
                 // The time is given in seconds; for example 5 gives an interval of 5000 ms.
                 timer.Interval = time * 1000;
-                timer.Tick += delegate (object a, EventArgs e) { toast.Close(); };
+                timer.Tick += delegate (object a, EventArgs e) { timer.Dispose(); toast.Close(); };
                 timer.Start();
             }
             catch (Exception ex)

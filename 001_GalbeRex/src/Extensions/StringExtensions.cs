@@ -10,14 +10,14 @@ namespace GalbeRex.Extensions
     public static class StringExtensions
     {
         /// <summary>
-        /// Strings are immutable and the parameter is passed by value, so the caller's string never
-        /// changes.
+        /// Appends the condition to the caller's where clause, joined with " AND " when the clause
+        /// already holds one.
         /// </summary>
-        public static void DSAND(this string psWhere, string psCondicionAnadir)
+        public static void DSAND(ref string psWhere, string psCondicionAnadir)
         {
             if (!string.IsNullOrEmpty(psCondicionAnadir))
             {
-                psWhere += (!string.IsNullOrEmpty(psCondicionAnadir)) ? " AND " : "";
+                psWhere += (!string.IsNullOrEmpty(psWhere)) ? " AND " : "";
                 psWhere += psCondicionAnadir;
             }
         }

@@ -14,7 +14,8 @@
 //   author: Sistemas                        summary info
 //   connection: server=ORCL;database=VENTAS;user=scott;password=tiger
 //                                           a data source connection; the tables after it use it
-//                                           (a report without one gets one empty connection)
+//                                           (tables without one get one empty connection; a report
+//                                           without tables or connections has none)
 //   table: CLIENTES = VENTAS.CLIENTES (ID number, NOMBRE string, ALTA date)
 //                                           table name = location (fields: name type; types string,
 //                                           number, date, datetime, boolean). "= location" may be left
@@ -382,8 +383,6 @@ namespace CrystalDecisions.CrystalReports.Engine
                         throw new FormatException($"{FileName}:{i + 1}: clave desconocida '{key}'");
                 }
             }
-            if (DataSourceConnections.Count == 0)
-                DataSourceConnections.Add(parent != null && parent.DataSourceConnections.Count > 0 ? ((ConnectionInfo)parent.DataSourceConnections[0]).Copy() : new ConnectionInfo());
             foreach (AreaSectionKind kind in Enum.GetValues(typeof(AreaSectionKind)))
             {
                 ReportDefinition.Areas.Add(new Area { Name = kind.ToString(), Kind = kind });
@@ -679,15 +678,16 @@ namespace CrystalDecisions.CrystalReports.Engine
             return sb.ToString();
         }
 
-        /// <summary>Hands the pages asked for to the print queue of the printer named in the settings.</summary>
+        /// <summary>Hands the pages asked for (all, or From-To of SomePages) to the print queue of the printer named in the settings.</summary>
         public void PrintToPrinter(PrinterSettings printerSettings, PageSettings pageSettings, bool reformatReport, PrintLayoutSettings layoutSettings)
         {
             CheckLoaded();
             System.Printing.PrintQueue queue = new System.Printing.PrintServer().GetPrintQueue(printerSettings.PrinterName)
                 ?? throw new InvalidOperationException($"La impresora '{printerSettings.PrinterName}' no existe");
             List<string[]> pages = Pages();
-            int from = printerSettings.FromPage <= 0 ? 1 : printerSettings.FromPage;
-            int to = printerSettings.ToPage <= 0 ? pages.Count : printerSettings.ToPage;
+            bool some = printerSettings.PrintRange == PrintRange.SomePages;
+            int from = !some || printerSettings.FromPage <= 0 ? 1 : printerSettings.FromPage;
+            int to = !some || printerSettings.ToPage <= 0 ? pages.Count : printerSettings.ToPage;
             if (from > pages.Count || to < from)
                 throw new ArgumentOutOfRangeException(nameof(printerSettings), $"Páginas {from}-{to} fuera del informe ({pages.Count} páginas)");
             string[] job = pages.Skip(from - 1).Take(Math.Min(to, pages.Count) - from + 1).Select(p => string.Join("\n", p)).ToArray();

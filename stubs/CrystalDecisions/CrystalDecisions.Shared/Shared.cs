@@ -160,7 +160,8 @@ namespace CrystalDecisions.Shared
     {
         public ExportDestinationType ExportDestinationType { get; set; }
         public ExportFormatType ExportFormatType { get; set; }
-        public ExportFormatOptions ExportFormatOptions { get; set; } = new ExportFormatOptions();
-        public ExportDestinationOptions ExportDestinationOptions { get; set; } = new ExportDestinationOptions();
+        // Both start empty: the caller sets the option objects it needs.
+        public ExportFormatOptions ExportFormatOptions { get; set; }
+        public ExportDestinationOptions ExportDestinationOptions { get; set; }
     }
 }

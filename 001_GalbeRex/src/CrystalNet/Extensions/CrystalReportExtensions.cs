@@ -172,9 +172,9 @@ namespace GalbeRex.CrystalNet.Extensions
             var prms = parameters.Split(';');
             foreach (var prm in prms)
             {
-                // An entry without '=' leaves pair[1] out of range. A value containing '=' keeps
-                // only the text before its second '='.
-                var pair = prm.Split('=');
+                // An entry without '=' leaves pair[1] out of range. The entry is split at its first
+                // '=' only, so a value may itself contain '='.
+                var pair = prm.Split(new[] { '=' }, 2);
                 // In strict mode an unknown name throws. Any parameters earlier in the string have
                 // already been applied at that point.
                 if (!report.DoesParameterExist(pair[0]) && !removeInvalidParameters)
@@ -458,10 +458,10 @@ namespace GalbeRex.CrystalNet.Extensions
             };
 
             // Disambiguate any duplicate columns
-            var regSplitFrom = new Regex(@"\bFROM\b");
-            // The split is at the first whole-word, case-sensitive "FROM". The select list is then
-            // frmParts[0]. SQL without an uppercase FROM leaves frmParts[1] out of range for
-            // duplicated aliases.
+            var regSplitFrom = new Regex(@"\bFROM\b", RegexOptions.IgnoreCase);
+            // The split is at the first whole-word "FROM", in any case. The select list is then
+            // frmParts[0]. SQL without a FROM leaves frmParts[1] out of range for duplicated
+            // aliases.
             var frmParts = regSplitFrom.Split(sqlText, 2);
             var regExSqlAlias = new Regex(@"""(.+?)""\.""(.+?)""");
             var regexMatches = regExSqlAlias.Matches(frmParts[0]);

@@ -238,11 +238,12 @@ namespace GalbeRex.CrystalNet.Extensions
         private static string TableField2FormulaField(ReportDocument a, string sqlWhere)
         {
             // Remplazo del campo por la columna
-            string sql = Regex.Replace(sqlWhere, @"(\s*)""?(\w+)""?\.""?(\w+)""?(\s*)", m =>
+            string sql = Regex.Replace(sqlWhere, @"(\s*)""?(?!\d)(\w+)""?\.""?(\w+)""?(\s*)", m =>
             {
                 string prev = sqlWhere.Substring(0, m.Index);
                 // Same quote-parity test as above; only table.column outside literals becomes a
-                // {table.column} formula field, keeping the surrounding whitespace.
+                // {table.column} formula field, keeping the surrounding whitespace. A table name
+                // does not start with a digit, so a decimal number such as 10.5 is left as it is.
                 return ((prev.Length - prev.Replace("'", "").Length) % 2) == 0 ?
                     m.Result(@"$1{$2.$3}$4") : m.Value;
             }, RegexOptions);
@@ -450,13 +451,15 @@ namespace GalbeRex.CrystalNet.Extensions
             const string textVal   = @"('(?:[^']|'')*'|\w+\s*\([^)]*\))";
             string regex = textField + @"\s+(NOT\s+)?LIKE\s+" + textVal;
             MatchCollection matches = Regex.Matches(sqlWhere, regex, RegexOptions);
+            // The match indexes refer to the text as it was before any replacement below.
+            string sqlOriginal = sqlWhere;
 
             foreach ( Match m in matches )
             {
                 string like = m.Value;
                 GroupCollection groups = m.Groups;
-                // SQL '%' maps to the formula wildcard '*'; '_' is left as is.
-                string val = groups[groups.Count - 1].Value.Replace('%', '*');
+                // SQL '%' maps to the formula wildcard '*' and '_' to '?'.
+                string val = groups[groups.Count - 1].Value.Replace('%', '*').Replace('_', '?');
                 string campo = null;
 
                 if ( groups[1].Success && groups[2].Success )
@@ -481,10 +484,10 @@ namespace GalbeRex.CrystalNet.Extensions
                 {
                     // Scans backwards from the ')' to recover the balanced argument list, then the
                     // preceding word is taken as the function name.
-                    string function = Arguments(sqlWhere.Substring(0, groups[3].Index + 1), -1);
+                    string function = Arguments(sqlOriginal.Substring(0, groups[3].Index + 1), -1);
                     if ( !string.IsNullOrEmpty(function) )
                     {
-                        Match nom = Regex.Match(sqlWhere.Substring(0, groups[3].Index - function.Length + groups[3].Length), @"\w+\s*$");
+                        Match nom = Regex.Match(sqlOriginal.Substring(0, groups[3].Index - function.Length + groups[3].Length), @"\w+\s*$");
                         if ( nom.Success )
                         {
                             // like.Substring(1) drops the ')' already included in function, so the

@@ -33,9 +33,12 @@ namespace GalbeRex.CrystalNet.Trace
             }
             byte[] assemblyData;
             // The resource name is this namespace plus ".Resources." plus the file name, so
-            // embedded DLLs must be added under that path.
-            using (Stream stream = Assembly.GetEntryAssembly().GetManifestResourceStream(typeof(AssemblyResolve).Namespace + ".Resources." + assemblyName + ".dll"))
+            // embedded DLLs must be added under that path. Without an entry assembly or such a
+            // resource, null lets the runtime report the assembly as not found.
+            using (Stream stream = Assembly.GetEntryAssembly()?.GetManifestResourceStream(typeof(AssemblyResolve).Namespace + ".Resources." + assemblyName + ".dll"))
             {
+                if (stream == null)
+                    return null;
                 assemblyData = new byte[stream.Length];
                 stream.Read(assemblyData, 0, assemblyData.Length);
             }
