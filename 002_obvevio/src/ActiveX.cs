@@ -268,15 +268,13 @@ namespace obvevio
 		}
 
 		/// <summary>
-		/// Queries the underlying object for the interface named by iid. The call is made on a
-		/// local copy of the disp reference.
+		/// Queries the underlying object for the interface named by iid; disp receives it.
 		/// </summary>
 		public virtual bool GetInterface(ref SalComProxyClass disp, string iid)
 		{
 			MSXML2_FreeThreadedDOMDocument60 temp = this;
-			SalComProxyClass dummy = disp;
 
-			return temp.CoClassGetInterface (ref dummy, iid);
+			return temp.CoClassGetInterface (ref disp, iid);
 		}
 
 		/// <summary>
@@ -394,9 +392,8 @@ namespace obvevio
 		public virtual bool GetInterface(ref SalComProxyClass disp, string iid)
 		{
 			MSXML2_MXHTMLWriter60 temp = this;
-			SalComProxyClass dummy = disp;
 
-			return temp.CoClassGetInterface (ref dummy, iid);
+			return temp.CoClassGetInterface (ref disp, iid);
 		}
 
 		public virtual bool Release()

@@ -27,8 +27,9 @@ namespace obvevio
     
     public static void NetException(WindowsMsgEventArgs WindowsMsgArgs)
     {
-      // Marking the message as processed tells the runtime the exception has been dealt with, so
-      // execution continues instead of stopping.
+      // The exception is written to the log; marking the message as processed tells the runtime
+      // it has been dealt with, so execution continues instead of stopping.
+      b.ccLogger.SaveToLogWS(" -->SAM_NetException  -  wParam:" + SalNumber.ToStrX(SalMsgUtils.ToDecimal(WindowsMsgArgs.wParam), 0) + "   -  lParam:" + SalNumber.ToStrX(SalMsgUtils.ToDecimal(WindowsMsgArgs.lParam), 0));
       WindowsMsgArgs.Processed = true;
     }
   }

@@ -1066,7 +1066,11 @@ WHERE ID_RAMO_CIA = :nID_RAMO_CIA ";
 						// Cálculo Arbtrio Bomberos
 						if (bArbitrioBomberos != (decimal)0)
 						{
-							ccPOL_NT.nR_ARB_BOMB = b.DSRoundDecimal( ((ccPOL_NT_L[(int)ctx.nContador].nPRIMA + ccPOL_NT_L[(int)ctx.nContador].nR_REC_FRAC_NT) * ctx.nValor[8] / 100), 2);
+							// Added up over the included lines, like IPS and CLEA above.
+							if (ccPOL_NT_L[(int)ctx.nContador].nINCLUIDA != (decimal)0)
+							{
+								ccPOL_NT.nR_ARB_BOMB = ccPOL_NT.nR_ARB_BOMB + b.DSRoundDecimal( ((ccPOL_NT_L[(int)ctx.nContador].nPRIMA + ccPOL_NT_L[(int)ctx.nContador].nR_REC_FRAC_NT) * ctx.nValor[8] / 100), 2);
+							}
 						}
 						else
 						{
@@ -1245,10 +1249,6 @@ WHERE ID_RAMO_CIA = :nID_RAMO_CIA ";
 					{
 						ccPOL_NT.nR_IPS_1 = ccPOL_NT.nR_IPS_1 - 0.01m;
 					}
-					if ((ccPOL_NT.nR_CLEA_1 * (nN_PAGOS_YEAR - 1)) > ccPOL_NT.nR_CLEA)
-					{
-						ccPOL_NT.nR_CLEA_1 = ccPOL_NT.nR_CLEA_1 - 0.01m;
-					}
 					if ((ccPOL_NT.nR_ARB_BOMB_1 * (nN_PAGOS_YEAR - 1)) > ccPOL_NT.nR_ARB_BOMB)
 					{
 						ccPOL_NT.nR_ARB_BOMB_1 = ccPOL_NT.nR_ARB_BOMB_1 - 0.01m;
@@ -1258,6 +1258,11 @@ WHERE ID_RAMO_CIA = :nID_RAMO_CIA ";
 				}
 				if ((nFRACC_CCS != 0))
 				{
+					// CLEA follows the consortium flag, so its share gets the same cent check.
+					if ((ccPOL_NT.nR_CLEA_1 * (nN_PAGOS_YEAR - 1)) > ccPOL_NT.nR_CLEA)
+					{
+						ccPOL_NT.nR_CLEA_1 = ccPOL_NT.nR_CLEA_1 - 0.01m;
+					}
 					ccPOL_NT.nPRIMA_CONS_1 = ccPOL_NT.nPRIMA_CONS_1 + (ccPOL_NT.nPRIMA_CONS - (ccPOL_NT.nPRIMA_CONS_1 * nN_PAGOS_YEAR));
 					ccPOL_NT.nR_CLEA_1 = ccPOL_NT.nR_CLEA_1 + (ccPOL_NT.nR_CLEA - (ccPOL_NT.nR_CLEA_1 * nN_PAGOS_YEAR));
 				}

@@ -50,10 +50,8 @@ namespace obvevio
 
 		public virtual bool GetInterface(ref SalComProxyClass disp, string iid)
         {
-            SalComProxyClass proxy = disp;
-            // The reference is copied to a local first, so the caller's own reference is not
-            // reassigned by the call.
-            return CoClassGetInterface(ref proxy, iid);
+            // The caller's own reference receives the interface obtained.
+            return CoClassGetInterface(ref disp, iid);
         }
 
 		/// <summary>

@@ -93,8 +93,7 @@ namespace obvevio
 
 		public virtual bool GetInterface(ref SalComProxyClass disp, string iid)
         {
-            SalComProxyClass proxy = disp;
-            return CoClassGetInterface(ref proxy, iid);
+            return CoClassGetInterface(ref disp, iid);
         }
 
 		public virtual bool Release()

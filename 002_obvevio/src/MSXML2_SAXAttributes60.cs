@@ -63,13 +63,11 @@ namespace obvevio
         }
 
 		/// <summary>
-		/// The reference is copied to a local, so the caller's reference is not reassigned by the
-		/// call.
+		/// The caller's reference receives the interface obtained.
 		/// </summary>
 		public virtual bool GetInterface(ref SalComProxyClass disp, string iid)
         {
-            SalComProxyClass proxy = disp;
-            return CoClassGetInterface(ref proxy, iid);
+            return CoClassGetInterface(ref disp, iid);
         }
 
 		public virtual bool Release()

@@ -52,7 +52,7 @@ namespace obvevio {
 
 		public virtual 	bool GetInterface( ref SalComProxyClass disp, string iid ) {
 			bool			RetVal	= false;
-			{SalComProxyClass _out = disp;RetVal = CoClassGetInterface( ref _out, iid );}
+			RetVal = CoClassGetInterface( ref disp, iid );
 			return(RetVal);
 		}
 
@@ -408,7 +408,7 @@ namespace obvevio {
 
 		public virtual 	bool GetInterface( ref SalComProxyClass disp, string iid ) {
 			bool			RetVal	= false;
-			{SalComProxyClass _out = disp;RetVal = CoClassGetInterface( ref _out, iid );}
+			RetVal = CoClassGetInterface( ref disp, iid );
 			return(RetVal);
 		}
 
@@ -984,7 +984,7 @@ namespace obvevio {
 
 		public virtual 	bool GetInterface( ref SalComProxyClass disp, string iid ) {
 			bool			RetVal	= false;
-			{SalComProxyClass _out = disp;RetVal = CoClassGetInterface( ref _out, iid );}
+			RetVal = CoClassGetInterface( ref disp, iid );
 			return(RetVal);
 		}
 
@@ -1030,7 +1030,7 @@ namespace obvevio {
 
 		public virtual 	bool GetInterface( ref SalComProxyClass disp, string iid ) {
 			bool			RetVal	= false;
-			{SalComProxyClass _out = disp;RetVal = CoClassGetInterface( ref _out, iid );}
+			RetVal = CoClassGetInterface( ref disp, iid );
 			return(RetVal);
 		}
 
@@ -1290,7 +1290,7 @@ namespace obvevio {
 
 		public virtual 	bool GetInterface( ref SalComProxyClass disp, string iid ) {
 			bool			RetVal	= false;
-			{SalComProxyClass _out = disp;RetVal = CoClassGetInterface( ref _out, iid );}
+			RetVal = CoClassGetInterface( ref disp, iid );
 			return(RetVal);
 		}
 

@@ -42,8 +42,7 @@ namespace obvevio
             string sCodigoError = string . Empty ,
                    sErrorDescripcion = string . Empty ;
 
-            // Kept in static fields on cBaseApiService, so these values are shared by every
-            // request in the process.
+            // Kept in thread-static fields on cBaseApiService, so each request thread has its own.
             cBaseApiService. ServClassName = psClassName ;
             cBaseApiService. ServOperacion = psFunctionName ;
 
@@ -239,6 +238,9 @@ namespace obvevio
 
             if (App.bSessionDynamicAbierta)
                 SalConnection.FreeSession(ref App.hSesionDyn);
+
+            // The next request on this thread is private unless it says otherwise.
+            cBaseApiService. ServPublico = false ;
 
             cLogger.ccLogger.SaveToLogWS("Destruyendo instancias creadas");
             cLogger.ccLogger.SaveToLogWS("--------------------------------------------------------------------------------------------------");

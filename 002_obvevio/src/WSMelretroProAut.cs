@@ -43,6 +43,9 @@ namespace obvevio
             cWSI_MelretroTarProdAutonomo I = new cWSI_MelretroTarProdAutonomo ( ) ;
 
 
+            // A body without the request object is read as an empty request.
+            if ( d?.ccWD_MelretroTarProdAutonomo == null ) d = new cWSI_MelretroTarProdAutonomo ( ) ;
+
             // Both flags are true, so the ERP and accounting connections are opened unless
             // authentication cancels the request.
             App = Inicializar ( true , true , "WSMelretroProAut" , "cotizacionget" );
@@ -80,14 +83,15 @@ namespace obvevio
             cWSI_MelretroRiesgoAutonomo I = new cWSI_MelretroRiesgoAutonomo ( ) ;
 
 
+            if ( d?.ccWD_MelretroRiesgoAutonomo == null ) d = new cWSI_MelretroRiesgoAutonomo ( ) ;
+
             App = Inicializar ( true , true , "WSMelretroProAut" , "contratacionpost" );
 
             #region anotador
 
             if(!App.bProcesoCancelado)
                 {
-                // Reads d.ccWD_MelretroRiesgoAutonomo without a null check, so a request body
-                // without that object fails here.
+                // d.ccWD_MelretroRiesgoAutonomo is there: a body without it got an empty one above.
                 cLogger.ccLogger.SaveToLogWS("d: " + d.ccWD_MelretroRiesgoAutonomo.IdCotizacion);
 
                 // Contratacion is reached only when initialisation did not cancel the request.

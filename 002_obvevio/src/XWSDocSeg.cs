@@ -45,6 +45,8 @@ namespace obvevio
             ccWSF_DocSeg = new cWSF_DocSeg();
             cWSO_DocSegLis = new cWSI_DocSegLis();
 
+            // A body without the request object is read as an empty request.
+            if (ccWSI_DocSegLis == null) ccWSI_DocSegLis = new cWSI_DocSegLis();
             cBaseApiService.ServPublico = true;
             ccBaseApiWS = Inicializar(true, true, "WSDocumento", "documentosget");
             b.ccLogger.SaveToLogWS((string) cBaseApiService.ServClassName + "-" + cBaseApiService.ServOperacion);

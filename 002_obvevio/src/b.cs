@@ -62,8 +62,10 @@ namespace obvevio
         }
 
         /// <summary>
-        /// The application object of the request being served (set by WSMaster.Inicializar).
+        /// The application object of the request being served on this thread (set by
+        /// WSMaster.Inicializar).
         /// </summary>
+        [ThreadStatic]
         public static cBaseApiWS App;
 
         /// <summary>

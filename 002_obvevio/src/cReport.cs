@@ -184,9 +184,12 @@ namespace obvevio
 			nNumTablas = this.oReport.Count("tables");
 			for (i = 0; i < nNumTablas; i += 1)
 			{
-				// Each location becomes "USER." plus the current location. Calling this twice on
-				// one report prefixes the user twice.
-				this.oReport.SetTableLocation(System.Convert.ToInt32(i), psUser + "." + this.oReport.GetTableLocation(System.Convert.ToInt32(i)));
+				// Each location becomes "USER." plus the current location, unless it already
+				// has that prefix from an earlier call on this report.
+				if (!this.oReport.GetTableLocation(System.Convert.ToInt32(i)).StartsWith(psUser + "."))
+				{
+					this.oReport.SetTableLocation(System.Convert.ToInt32(i), psUser + "." + this.oReport.GetTableLocation(System.Convert.ToInt32(i)));
+				}
 			} // for i
 			if (this.oReport.LogonServer("", "", psDbName, psUser, psPassword))
 			{
@@ -202,8 +205,11 @@ namespace obvevio
 					nNumTablas = this.oReport.CountSubreport(System.Convert.ToInt32(y), "tables");
 					for (i = 0; i < nNumTablas; i += 1)
 					{
-						this.oReport.SetSubreportTableLocation(System.Convert.ToInt32(y), System.Convert.ToInt32(i), 
-								psUser + "." + this.oReport.GetSubreportTableLocation(System.Convert.ToInt32(y), System.Convert.ToInt32(i)));
+						if (!this.oReport.GetSubreportTableLocation(System.Convert.ToInt32(y), System.Convert.ToInt32(i)).StartsWith(psUser + "."))
+						{
+							this.oReport.SetSubreportTableLocation(System.Convert.ToInt32(y), System.Convert.ToInt32(i), 
+									psUser + "." + this.oReport.GetSubreportTableLocation(System.Convert.ToInt32(y), System.Convert.ToInt32(i)));
+						}
 					} // for i
 				} // for y
 				result = true;

@@ -41,12 +41,13 @@ namespace obvevio
         }
 
         /// <summary>
-        /// Clears only sCodigo, so sDescripcion keeps the value from the last row that was read.
+        /// Clears the code and the description of the last row that was read.
         /// </summary>
         public virtual SalDecimal fReset()
         {
             SalDecimal cRetVal = new decimal(0);
             sCodigo = string.Empty;
+            sDescripcion = string.Empty;
             return cRetVal;
         }
 

@@ -45,7 +45,7 @@ namespace obvevio
 		// Routine: Busqueda
 		// 
 		public virtual Gupta.TD.Runtime.SalSystem.SalDecimal Busqueda ( ref cBaseApiWS App, string psCodigoEmp ) {
-			// Fills ccWD_ConApunteLis with fixed sample entries and always returns 0. Repeated
+			// Fills ccWD_ConApunteLis with fixed sample entries and returns 1. Repeated
 			// calls write the same slots 1 to 31 again with the same data, so the list does not
 			// grow between calls.
 			Gupta.TD.Runtime.SalSystem.SalDecimal Resultado = (Gupta.TD.Runtime.SalSystem.SalDecimal)0m;
@@ -808,6 +808,7 @@ namespace obvevio
 
 			// After this method, ccWD_ConApunte holds the last entry built, the one stored in slot
 			// 31.
+			Resultado = 1;
 			return Resultado;
 	
 		}

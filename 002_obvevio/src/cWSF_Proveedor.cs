@@ -36,8 +36,6 @@ namespace obvevio
 		/// </summary>
 		public virtual SalDecimal Busqueda(ref cBaseApiWS App, string psCodigoEmp)
 		{
-			// Only 0 is ever returned here, even though the list is filled, so callers cannot use
-			// the result to tell whether data was read.
 			SalDecimal ldBusqueda = (SalDecimal)0;  // 0 Sin datos, 1 Leido datos
 			SalDecimal liIndice = (SalDecimal)0;
 
@@ -277,6 +275,7 @@ namespace obvevio
 			ccWD_Proveedor.Regimen = "";
 			ccWD_ProveedorLis[(int)liIndice] = ccWD_Proveedor;
 			// ccWD_Proveedor is left holding the last supplier written, which is index 14.
+			ldBusqueda = (SalDecimal)1;
 			return ldBusqueda;
 		}
 

@@ -209,14 +209,13 @@ namespace obvevio
                     }
                     try
                     {
-                        // A failed fetch is swallowed and the loop keeps going; termination
-                        // depends on a later fetch reporting end of data.
+                        // A failed fetch ends the loop, as no later fetch can reach end of data.
                         Flat.Sql.FetchNext(base.App.hSqlDynamic, ref context.nInd, new SalContext(context), true);
                         continue;
                     }
                     catch (SalSqlException)
                     {
-                        continue;
+                        break;
                     }
                 }
                 base.DSCommit(context.hSqlLocal);

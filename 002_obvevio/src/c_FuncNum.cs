@@ -69,11 +69,21 @@ public partial class c_FuncNum: SalFunctionalClass, Ic_FuncNum, IVarLookupFunCla
 				else if(nDireccion == 1 )
 				{
 					nExpromp = SalNumber.Round( ((nRealVal + nCuanto) * nFactor) );
+					// A value with no digits beyond the precision lands on a half and is kept.
+					if(nExpromp - 1 == nRealVal * nFactor )
+					{
+						nExpromp = nExpromp - 1;
+					}
 					nRetVal = cx.Dividir( nExpromp, nFactor );
 				}
 				else if(nDireccion == (-1) )
 				{
 					nExpromp = SalNumber.Round( ((nRealVal - nCuanto) * nFactor) );
+					// 0 lands on -0.5, which rounds away from zero: it is kept as 0.
+					if(nExpromp + 1 == nRealVal * nFactor )
+					{
+						nExpromp = nExpromp + 1;
+					}
 					nRetVal = cx.Dividir( nExpromp, nFactor );
 				}
 				if(nValor < 0 )

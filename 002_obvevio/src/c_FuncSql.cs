@@ -54,7 +54,8 @@ namespace obvevio
 					ctx.sOwner = "SYSADM";
 				}
 				ctx.sQName = Flat.Sal.StrUpperX(ctx.psTabla + "_" + ctx.psCampo);
-				if (Flat.Vis.ArrayFindString(obvevio.c_FuncSql.saSequenceNames2, ctx.sQName) == -1L)
+				// The sequences already known are kept as OWNER.NAME, so each schema gets its own.
+				if (Flat.Vis.ArrayFindString(obvevio.c_FuncSql.saSequenceNames2, ctx.sOwner + "." + ctx.sQName) == -1L)
 				{
 					Flat.Sql.PrepareAndExecute(ctx.phSqlLocal, new SqlStatement(true) { SQLStatement = "SELECT \t\tSEQUENCE_NAME\r\nFROM \t\tDBA_SEQUENCES\r\nWHERE \t\tSEQUENCE_NAME = :sQName AND SEQUENCE_OWNER = :sOwner" }, new SalContext(ctx));
 					Flat.Sql.FetchNext(ctx.phSqlLocal, ref ctx.nInd, new SalContext(ctx));
@@ -70,7 +71,7 @@ namespace obvevio
 					}
 					Flat.Sal.ArrayGetUpperBound(obvevio.c_FuncSql.saSequenceNames2, 1L, ref ctx.nEle);
 					ctx.nEle = (SalDecimal) (ctx.nEle + 1L);
-					obvevio.c_FuncSql.saSequenceNames2[(int) (decimal) ctx.nEle] = ctx.sQName;
+					obvevio.c_FuncSql.saSequenceNames2[(int) (decimal) ctx.nEle] = ctx.sOwner + "." + ctx.sQName;
 				}
 				ctx.sSql = "SELECT " + ctx.sOwner + "." + ctx.sQName + ".nextval FROM dual INTO :nID";
 				Flat.Sql.PrepareAndExecute(ctx.phSqlLocal, new SqlStatement(true) { SQLStatement = ctx.sSql }, new SalContext(ctx));

@@ -29,18 +29,22 @@ namespace obvevio
         /// </summary>
         private IcBaseApiService root;
         /// <summary>
-        /// cBaseApiService.ServPublico
+        /// cBaseApiService.ServPublico. One per request thread: a request sets it before
+        /// Inicializar and Finalizar puts it back to false.
         /// </summary>
+        [System.ThreadStatic]
         public static bool ServPublico = false;
 
         /// <summary>
         /// cBaseApiService.ServClassName
         /// </summary>
+        [System.ThreadStatic]
         public static string ServClassName = string.Empty;
 
         /// <summary>
         /// cBaseApiService.ServOperacion
         /// </summary>
+        [System.ThreadStatic]
         public static string ServOperacion = string.Empty;
         #endregion
 
@@ -86,11 +90,12 @@ namespace obvevio
         public virtual SalDecimal Ini()
         {
             SalDecimal nResult = 0;
-            // Resets the lists to empty by setting the upper bound to -1. asNotas and asGrupo are
-            // not cleared here.
+            // Resets the lists to empty by setting the upper bound to -1. asNotas is not cleared
+            // here.
             Sal.ArraySetUpperBound(ccData, 1, -1);
             Sal.ArraySetUpperBound(asNombre, 1, -1);
             Sal.ArraySetUpperBound(asTipo, 1, -1);
+            Sal.ArraySetUpperBound(asGrupo, 1, -1);
             // nElementos holds the last used index, not a count, so -1 means the list is empty and
             // the next Set writes at index 0.
             nElementos = -1;
@@ -115,10 +120,8 @@ namespace obvevio
                 if (Sal.StrUpperX(asNombre[(int)i]) == Sal.StrUpperX(sNombreVar))
                 {
                     nPnt = i;
-                    // Setting i to 999 ends the loop at the first match, but only while the list
-                    // holds fewer than 999 entries. With more entries the scan goes on and a later
-                    // name that matches without regard to case can replace the first match.
-                    i = 999;
+                    // The first match ends the loop.
+                    break;
                 }
             }
             // An unknown name gives an empty string, the same result as a stored empty text, so
@@ -175,7 +178,7 @@ namespace obvevio
                 if (Sal.StrUpperX(asNombre[(int)i]) == Sal.StrUpperX(sNombreVar))
                 {
                     nPnt = i;
-                    i = 999;
+                    break;
                 }
             }
             if (nPnt == -1)
@@ -464,13 +467,13 @@ namespace obvevio
             //Dimensionar array de tipo de variables
             for (i = 0; i < nNumVarList; i = (SalDecimal)(i + 1))
             {
-                // Uses row i of ccORI to find the type of the i-th sort variable. This assumes
-                // ccORI has at least as many rows as there are variables in psListaVar.
-                for (j = 1; j <= ccORI[(int)i].nElementos; j = (SalDecimal)(j + 1))
+                // Uses the first row of ccORI to find the type of the i-th sort variable, as every
+                // row holds the same variable names.
+                for (j = 0; j <= ccORI[0].nElementos; j = (SalDecimal)(j + 1))
                 {
-                    if (ccORI[(int)i].asNombre[(int)j] == asVarList[(int)i])
+                    if (ccORI[0].asNombre[(int)j] == asVarList[(int)i])
                     {
-                        asTipoVarList[(int)i] = ccORI[(int)i].asTipo[(int)j];
+                        asTipoVarList[(int)i] = ccORI[0].asTipo[(int)j];
                     }
                 }
             }
@@ -498,6 +501,14 @@ namespace obvevio
                     {
                         sValAux = SalNumber.ToStrX((SalDecimal)ccORI[(int)i].GetBoolean(asVarList[(int)j]), 0);
                     }
+                    else if (asTipoVarList[(int)j] == "S")
+                    {
+                        sValAux = ccORI[(int)i].GetString(asVarList[(int)j]);
+                    }
+                    else if (asTipoVarList[(int)j] == "L")
+                    {
+                        sValAux = ccORI[(int)i].GetLongString(asVarList[(int)j]);
+                    }
                     asListaOrd[(int)i] = asListaOrd[(int)i] + sValAux;
                 }
                 // Each sort key ends with the row's own index wrapped in "#<" and ">#" and padded
@@ -519,7 +530,7 @@ namespace obvevio
                 nOrigen = (SalDecimal)SalString.ToNumber(b.gcStr.GetDelimited(asListaOrd[(int)i], "#<", ">#"));
                 // Names and types are taken from row i while values come from row nOrigen, so this
                 // relies on every row holding the same variable names.
-                for (j = 1; j <= ccORI[(int)i].nElementos; j = (SalDecimal)(j + 1))
+                for (j = 0; j <= ccORI[(int)i].nElementos; j = (SalDecimal)(j + 1))
                 {
                     if (ccORI[(int)i].asTipo[(int)j] == "N")
                     {
@@ -533,6 +544,14 @@ namespace obvevio
                     else if (ccORI[(int)i].asTipo[(int)j] == "B")
                     {
                         ccDES[(int)i].SetBoolean(ccORI[(int)i].asNombre[(int)j], ccORI[(int)nOrigen].GetBoolean(ccORI[(int)nOrigen].asNombre[(int)j]));
+                    }
+                    else if (ccORI[(int)i].asTipo[(int)j] == "S")
+                    {
+                        ccDES[(int)i].SetString(ccORI[(int)i].asNombre[(int)j], ccORI[(int)nOrigen].GetString(ccORI[(int)nOrigen].asNombre[(int)j]));
+                    }
+                    else if (ccORI[(int)i].asTipo[(int)j] == "L")
+                    {
+                        ccDES[(int)i].SetLongString(ccORI[(int)i].asNombre[(int)j], ccORI[(int)nOrigen].GetLongString(ccORI[(int)nOrigen].asNombre[(int)j]));
                     }
                 }
             }
@@ -561,9 +580,8 @@ namespace obvevio
             Sal.ArrayGetUpperBound(ccORI, 1, ref nTamMaxORI);
             for (i = 0; i <= nTamMaxORI; i = (SalDecimal)(i + 1))
             {
-                // The copy starts at j = 1, the same as in ArraySort, while the Set methods store
-                // the first variable at index 0.
-                for (j = 1; j <= ccORI[(int)i].nElementos; j = (SalDecimal)(j + 1))
+                // The copy starts at j = 0, where the Set methods store the first variable.
+                for (j = 0; j <= ccORI[(int)i].nElementos; j = (SalDecimal)(j + 1))
                 {
                     if (ccORI[(int)i].asTipo[(int)j] == "N")
                     {

@@ -110,13 +110,11 @@ private IMSXML2_DOMDocument60 rootInstance;
 		return( CoClassCreateObject() );
 	}
 	/// <summary>
-	/// Works on a local copy of disp, so a proxy the runtime substitutes during the call is not
-	/// written back to the caller's reference.
+	/// The proxy the runtime substitutes during the call is written back to the caller's reference.
 	/// </summary>
 	public virtual System.Boolean GetInterface( ref SalComProxyClass disp, System.String iid )
 	{
-		SalComProxyClass proxy =disp;
-		return( CoClassGetInterface(ref proxy, iid) );
+		return( CoClassGetInterface(ref disp, iid) );
 	}
 	/// <summary>
 	/// Releases the component instance held by this proxy. Member calls after this have no instance

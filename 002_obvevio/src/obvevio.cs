@@ -63,10 +63,10 @@ namespace obvevio {
 				while (true) {
 					if (!(nI < nLen)) break;
 					nI = nI + 1;
-					// Only levels below 3, critical and error, fail the result. Warnings and info
-					// leave success at "1". Setting nLen to -1 ends the loop at the first failing
-					// entry.
-					if (SalString.ToNumber(((cWSI__MetaDetails)details[(int)nI]).level)<3) {
+					// Only levels 1 and 2, critical and error, fail the result. Warnings and info
+					// (3, 0 or negative) leave success at "1". Setting nLen to -1 ends the loop at
+					// the first failing entry.
+					if (SalString.ToNumber(((cWSI__MetaDetails)details[(int)nI]).level)<3 && SalString.ToNumber(((cWSI__MetaDetails)details[(int)nI]).level)>0) {
 						success = "0";
 						nLen = -1;
 					}

@@ -59,11 +59,17 @@ namespace obvevio.Tests
         }
 
         [Fact]
+        public void documentosget_SinObjetoDePeticion_ErrorSinPoliza()
+        {
+            var d = Cliente.Post("WSDocSeg.asmx/documentosget", "{}", Api);
+            Assert.Equal("0", Success(d));
+            Assert.Contains("000012", Codigos(d));
+        }
+
+        [Fact]
         public void documentobase64get_DevuelveElArchivo()
         {
-            // documentobase64get keeps the public/private flag the previous call set: a client lists first
-            Lista("1001", Api);
-            var d = Cliente.Post("WSDocSeg.asmx/documentobase64get", "{\"IdDoc\":\"101\"}", Api);
+            var d = Cliente.Post("WSDocSeg.asmx/documentobase64get", "{\"IdDoc\":\"101\"}", Api, "TokenDynamic: sesion-prueba");
             Assert.Equal("1", Success(d));
             var doc = Obj(d["ccWD_DocSeg"]);
             Assert.Equal("101", doc["IdDoc"]);
@@ -75,8 +81,7 @@ namespace obvevio.Tests
         [Fact]
         public void documentobase64get_IdDesconocido_ErrorSinDatos()
         {
-            Lista("1001", Api);
-            var d = Cliente.Post("WSDocSeg.asmx/documentobase64get", "{\"IdDoc\":\"999999\"}", Api);
+            var d = Cliente.Post("WSDocSeg.asmx/documentobase64get", "{\"IdDoc\":\"999999\"}", Api, "TokenDynamic: sesion-prueba");
             Assert.Equal("0", Success(d));
             Assert.NotEmpty(Codigos(d));
             Assert.True(string.IsNullOrEmpty(Obj(d["ccWD_DocSeg"])["FileData"] as string));

@@ -142,6 +142,19 @@ namespace obvevio.Tests
             Assert.Equal("0", Success(d));
             Assert.Contains("No existe la cotización 999999", Detalle(d));
             Assert.Equal("", Obj(d["ccWD_MelretroRiesgoAutonomo"])["IdPoliza"]);
+            // a body without the contract object is an empty request
+            var vacio = Cliente.Post("WSMelretroProAut.asmx/contratacionpost", "{}", Cabeceras);
+            Assert.Equal("0", Success(vacio));
+            Assert.Contains("No existe la cotización", Detalle(vacio));
+        }
+
+        [Fact]
+        public void Cotizacion_SinToken_RechazadaAunqueAntesHayaUnaLlamadaPublica()
+        {
+            Cliente.Post("WSUsers.asmx/authsession", "{\"Usuario\":\"prueba\",\"Password\":\"prueba123\",\"Token\":\"\"}", "IdApiRest: 1");
+            var d = Cliente.Post("WSMelretroProAut.asmx/cotizacionget", "{}", "IdApiRest: 1");
+            Assert.Equal("0", Success(d));
+            Assert.Contains("1001050", Codigos(d));
         }
 
         [Fact]

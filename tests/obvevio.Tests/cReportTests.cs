@@ -33,6 +33,8 @@ namespace obvevio.Tests
             var informe = new cReport();
             Assert.True(informe.Ini(rpt));
             Assert.True(informe.LogonServer("obvevio", "obvevio", ""));
+            // logging on again keeps one user prefix on the tables
+            Assert.True(informe.LogonServer("obvevio", "obvevio", ""));
             informe.AddCondicion("POLIZAS.ID > 100");
             string sSql = "";
             Assert.True(informe.p_ChangeSQL_Ex("", informe.sCondicionWhere, false, ref sSql));
@@ -46,6 +48,7 @@ namespace obvevio.Tests
             Assert.StartsWith("%PDF", pdf);
             Assert.Contains("{POLIZAS.ID} > 100", pdf);
             Assert.Contains("OBVEVIO.POLIZAS", pdf);
+            Assert.DoesNotContain("OBVEVIO.OBVEVIO", pdf);
 
             SalDecimal nID_PDF = informe.File_SaveToBd(fichero, 31);
             Assert.True(nID_PDF > 0);
